@@ -1,0 +1,32 @@
+using VRage.Game;
+using VRage.Utils;
+using VRage.Game.Definitions;
+using VRage.Game.ObjectBuilders.Definitions;
+using VRage.Network;
+
+namespace Sandbox.Definitions
+{
+    /// <summary>
+    /// Registers the controller scheme builder type; keep this mapping distinct from the schema
+    /// definition's.
+    /// </summary>
+    [MyDefinitionType(typeof(MyObjectBuilder_ControllerSchemeDefinition))]
+    public class MyControllerSchemeDefinition : MyDefinitionBase
+    {
+        /// <summary>
+        /// Returns a fresh, empty scheme definition per call through either interface.
+        /// </summary>
+        private class MyControllerSchemeDefinitionActivator : IActivator, IActivator<MyControllerSchemeDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyControllerSchemeDefinition();
+            }
+
+            MyControllerSchemeDefinition IActivator<MyControllerSchemeDefinition>.CreateInstance()
+            {
+                return new MyControllerSchemeDefinition();
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using VRage.Game;
+using VRage.Game.Definitions;
+using VRage.Network;
+
+namespace Sandbox.Definitions
+{
+	/// <summary>
+	/// Name lacks the Definition suffix but it is still a definition type, registered against the
+	/// gas properties builder.
+	/// </summary>
+	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GasProperties), null)]
+	public class MyGasProperties : MyDefinitionBase
+	{
+		private class InstanceActivator : IActivator, IActivator<MyGasProperties>
+		{
+			public InstanceActivator()
+			{
+			}
+
+			object IActivator.CreateInstance()
+			{
+				return new MyGasProperties();
+			}
+
+			MyGasProperties IActivator<MyGasProperties>.CreateInstance()
+			{
+				return new MyGasProperties();
+			}
+		}
+	}
+}

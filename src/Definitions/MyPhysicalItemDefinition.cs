@@ -1,0 +1,33 @@
+using Sandbox.Common.ObjectBuilders.Definitions;
+using VRage.Game;
+using VRage.Game.Definitions;
+using VRage.Network;
+using VRage.ObjectBuilders;
+using VRage.Utils;
+
+namespace Sandbox.Definitions
+{
+    /// <summary>
+    /// Base class for several item definitions here, such as the oxygen container and package
+    /// definitions.
+    /// </summary>
+    [MyDefinitionType(typeof(MyObjectBuilder_PhysicalItemDefinition))]
+    public class MyPhysicalItemDefinition : MyDefinitionBase
+    {
+        /// <summary>
+        /// Creates a plain physical item definition, not a subclass, on every activator call.
+        /// </summary>
+        private class DefinitionActivator : IActivator, IActivator<MyPhysicalItemDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyPhysicalItemDefinition();
+            }
+
+            MyPhysicalItemDefinition IActivator<MyPhysicalItemDefinition>.CreateInstance()
+            {
+                return new MyPhysicalItemDefinition();
+            }
+        }
+    }
+}
