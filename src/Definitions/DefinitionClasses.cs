@@ -1,8 +1,5 @@
-using Medieval.ObjectBuilders.Definitions;
 using Sandbox.Common.ObjectBuilders.Definitions;
-using SpaceEngineers.ObjectBuilders.Animations;
 using Sandbox.Definitions.Animations;
-using SpaceEngineers.ObjectBuilders.Definitions;
 using VRage.Data;
 using VRage.Game;
 using VRage.Game.ObjectBuilders.Definitions;
@@ -55,7 +52,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_DestructionDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_DestructionDefinition))]
-    public class MyDestructionDefinition : MyDefinitionBase
+    public partial class MyDestructionDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyDestructionDefinition. It has no fields and keeps no state, so one Actor
@@ -87,7 +84,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_DoorDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_DoorDefinition))]
-    public class MyDoorDefinition : MyFunctionalBlockDefinition
+    public partial class MyDoorDefinition : MyFunctionalBlockDefinition
     {
 
         /// <summary>
@@ -119,7 +116,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_DropContainerDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_DropContainerDefinition))]
-    public class MyDropContainerDefinition : MyDefinitionBase
+    public partial class MyDropContainerDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyDropContainerDefinition. It only constructs the object; nothing here reads
@@ -147,7 +144,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Medieval.ObjectBuilders.Definitions.MyObjectBuilder_Dx11VoxelMaterialDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_Dx11VoxelMaterialDefinition))]
-    public class MyDx11VoxelMaterialDefinition : MyVoxelMaterialDefinition
+    public partial class MyDx11VoxelMaterialDefinition : MyVoxelMaterialDefinition
     {
         /// <summary>
         /// Factory for MyDx11VoxelMaterialDefinition. It must build this subclass and not
@@ -176,7 +173,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_EdgesDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_EdgesDefinition))]
-    public class MyEdgesDefinition : MyDefinitionBase
+    public partial class MyEdgesDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyEdgesDefinition. A new object on every call.
@@ -203,7 +200,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_EmoteDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_EmoteDefinition))]
-    public class MyEmoteDefinition : MyDefinitionBase
+    public partial class MyEmoteDefinition : MyDefinitionBase
     {
 
         /// <summary>
@@ -231,7 +228,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_EmotionControllerBlockDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_EmotionControllerBlockDefinition))]
-    public class MyEmotionControllerBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyEmotionControllerBlockDefinition : MyFunctionalBlockDefinition
     {
 
         /// <summary>
@@ -259,7 +256,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_EngineerToolBaseDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_EngineerToolBaseDefinition))]
-    public class MyEngineerToolBaseDefinition : MyHandItemDefinition
+    public partial class MyEngineerToolBaseDefinition : MyHandItemDefinition
     {
         /// <summary>
         /// Factory for MyEngineerToolBaseDefinition. The class is itself a base for
@@ -288,7 +285,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_EntityStatDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_EntityStatDefinition))]
-    public class MyEntityStatDefinition : MyDefinitionBase
+    public partial class MyEntityStatDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyEntityStatDefinition. Stateless, and returns a new instance each time.
@@ -348,7 +345,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_EnvironmentItemDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_EnvironmentItemDefinition))]
-    public class MyEnvironmentItemDefinition : MyPhysicalModelDefinition
+    public partial class MyEnvironmentItemDefinition : MyPhysicalModelDefinition
     {
         /// <summary>
         /// Factory for MyEnvironmentItemDefinition, a physical model definition. This is the
@@ -379,7 +376,7 @@ namespace Sandbox.Definitions
     /// types.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_EnvironmentItemsDefinition))]
-    public class MyEnvironmentItemsDefinition : MyDefinitionBase
+    public partial class MyEnvironmentItemsDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyEnvironmentItemsDefinition. Both paths return a new instance.
@@ -406,7 +403,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_EventControllerBlockDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_EventControllerBlockDefinition))]
-    public class MyEventControllerBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyEventControllerBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyEventControllerBlockDefinition, a functional block definition.
@@ -433,7 +430,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_ExhaustBlockDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_ExhaustBlockDefinition))]
-    public class MyExhaustBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyExhaustBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyExhaustBlockDefinition. This is the block. The effect data is held by
@@ -461,7 +458,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_ExhaustEffectDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_ExhaustEffectDefinition))]
-    public class MyExhaustEffectDefinition : MyDefinitionBase
+    public partial class MyExhaustEffectDefinition : MyDefinitionBase
     {
 
         /// <summary>
@@ -490,7 +487,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_ExtendedPistonBaseDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_ExtendedPistonBaseDefinition))]
-    public class MyExtendedPistonBaseDefinition : MyPistonBaseDefinition
+    public partial class MyExtendedPistonBaseDefinition : MyPistonBaseDefinition
     {
         /// <summary>
         /// Factory for MyExtendedPistonBaseDefinition. It must return the extended subclass so that
@@ -519,7 +516,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_FactionDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_FactionDefinition))]
-    public class MyFactionDefinition : MyDefinitionBase
+    public partial class MyFactionDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyFactionDefinition. The faction name and faction type definitions each have
@@ -547,7 +544,7 @@ namespace Sandbox.Definitions
     /// Links MyFactionNameDefinition to MyObjectBuilder_FactionNameDefinition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_FactionNameDefinition))]
-    public class MyFactionNameDefinition : MyDefinitionBase
+    public partial class MyFactionNameDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyFactionNameDefinition. A new instance per call.
@@ -574,7 +571,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_FactionTypeDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_FactionTypeDefinition))]
-    public class MyFactionTypeDefinition : MyDefinitionBase
+    public partial class MyFactionTypeDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyFactionTypeDefinition.
@@ -601,7 +598,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_FlareDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_FlareDefinition))]
-    public class MyFlareDefinition : MyDefinitionBase
+    public partial class MyFlareDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyFlareDefinition. Stateless.
@@ -628,7 +625,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_FlightMovementBlockDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_FlightMovementBlockDefinition))]
-    public class MyFlightMovementBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyFlightMovementBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyFlightMovementBlockDefinition, a functional block definition.
@@ -655,7 +652,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_FracturedBlockDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_FracturedBlockDefinition))]
-    internal class MyFracturedBlockDefinition : MyCubeBlockDefinition
+    internal partial class MyFracturedBlockDefinition : MyCubeBlockDefinition
     {
         /// <summary>
         /// Factory for MyFracturedBlockDefinition. The definition class is internal, so the typed
@@ -684,7 +681,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_FueledPowerProducerDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_FueledPowerProducerDefinition))]
-    public class MyFueledPowerProducerDefinition : MyPowerProducerDefinition
+    public partial class MyFueledPowerProducerDefinition : MyPowerProducerDefinition
     {
         /// <summary>
         /// Factory for MyFueledPowerProducerDefinition. This type is the base of
@@ -714,7 +711,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_FunctionalBlockDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_FunctionalBlockDefinition))]
-    public class MyFunctionalBlockDefinition : MyCubeBlockDefinition
+    public partial class MyFunctionalBlockDefinition : MyCubeBlockDefinition
     {
         /// <summary>
         /// Factory for MyFunctionalBlockDefinition. Many block definitions in this file derive from
@@ -742,7 +739,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_GasFueledPowerProducerDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GasFueledPowerProducerDefinition))]
-    public class MyGasFueledPowerProducerDefinition : MyFueledPowerProducerDefinition
+    public partial class MyGasFueledPowerProducerDefinition : MyFueledPowerProducerDefinition
     {
         /// <summary>
         /// Factory for MyGasFueledPowerProducerDefinition, the middle level of the power producer
@@ -769,7 +766,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GasProperties" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GasProperties))]
-    public class MyGasProperties : MyDefinitionBase
+    public partial class MyGasProperties : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyGasProperties. Although its name does not end in Definition, it is a
@@ -797,7 +794,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_GasTankDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GasTankDefinition))]
-    public class MyGasTankDefinition : MyProductionBlockDefinition
+    public partial class MyGasTankDefinition : MyProductionBlockDefinition
     {
         /// <summary>
         /// Factory for MyGasTankDefinition. It derives from MyProductionBlockDefinition, not
@@ -825,7 +822,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GhostCharacterDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GhostCharacterDefinition))]
-    public class MyGhostCharacterDefinition : MyDefinitionBase
+    public partial class MyGhostCharacterDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyGhostCharacterDefinition.
@@ -852,7 +849,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_GlobalEventDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GlobalEventDefinition))]
-    public class MyGlobalEventDefinition : MyDefinitionBase
+    public partial class MyGlobalEventDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyGlobalEventDefinition. A new instance per call.
@@ -879,7 +876,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GpsCollectionDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GpsCollectionDefinition))]
-    public class MyGpsCollectionDefinition : MyDefinitionBase
+    public partial class MyGpsCollectionDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyGpsCollectionDefinition.
@@ -909,7 +906,7 @@ namespace Sandbox.Definitions
     /// Defines hierarchy of gravity blocks.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_GravityGeneratorBaseDefinition))]
-    public class MyGravityGeneratorBaseDefinition : MyFunctionalBlockDefinition
+    public partial class MyGravityGeneratorBaseDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for the gravity generator base definition. The box and sphere generator
@@ -940,7 +937,7 @@ namespace Sandbox.Definitions
     /// Definition of gravity generator block.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_GravityGeneratorDefinition))]
-    public class MyGravityGeneratorDefinition : MyGravityGeneratorBaseDefinition
+    public partial class MyGravityGeneratorDefinition : MyGravityGeneratorBaseDefinition
     {
         /// <summary>
         /// Factory for MyGravityGeneratorDefinition. It must build this subclass, not the base
@@ -971,7 +968,7 @@ namespace Sandbox.Definitions
     /// Definition of gravity generator sphere block.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_GravityGeneratorSphereDefinition))]
-    public class MyGravityGeneratorSphereDefinition : MyGravityGeneratorBaseDefinition
+    public partial class MyGravityGeneratorSphereDefinition : MyGravityGeneratorBaseDefinition
     {
         /// <summary>
         /// Factory for MyGravityGeneratorSphereDefinition, the sibling of the generator definition
@@ -999,7 +996,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_GridCreateToolDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GridCreateToolDefinition))]
-    public class MyGridCreateToolDefinition : MyDefinitionBase
+    public partial class MyGridCreateToolDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyGridCreateToolDefinition. It derives from MyDefinitionBase, not from a
@@ -1027,7 +1024,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_GyroDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_GyroDefinition))]
-    public class MyGyroDefinition : MyFunctionalBlockDefinition
+    public partial class MyGyroDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyGyroDefinition, a functional block definition.
@@ -1054,7 +1051,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_HandDrillDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_HandDrillDefinition))]
-    public class MyHandDrillDefinition : MyEngineerToolBaseDefinition
+    public partial class MyHandDrillDefinition : MyEngineerToolBaseDefinition
     {
         /// <summary>
         /// Factory for MyHandDrillDefinition. It sits at the bottom of the chain that runs through
@@ -1082,7 +1079,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_HandItemDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_HandItemDefinition))]
-    public class MyHandItemDefinition : MyDefinitionBase
+    public partial class MyHandItemDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Factory for MyHandItemDefinition, the root of the hand tool chain in this file.
@@ -1109,7 +1106,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_HeatVentBlockDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_HeatVentBlockDefinition))]
-    public class MyHeatVentBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyHeatVentBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyHeatVentBlockDefinition.
@@ -1136,7 +1133,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:VRage.Game.MyObjectBuilder_HumanoidBotDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_HumanoidBotDefinition))]
-    public class MyHumanoidBotDefinition : MyAgentDefinition
+    public partial class MyHumanoidBotDefinition : MyAgentDefinition
     {
         /// <summary>
         /// Factory for MyHumanoidBotDefinition. It derives from MyAgentDefinition.
@@ -1163,7 +1160,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_HydrogenEngineDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_HydrogenEngineDefinition))]
-    public class MyHydrogenEngineDefinition : MyGasFueledPowerProducerDefinition
+    public partial class MyHydrogenEngineDefinition : MyGasFueledPowerProducerDefinition
     {
         /// <summary>
         /// Factory for MyHydrogenEngineDefinition, the most derived type of the power producer
@@ -1191,7 +1188,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_JukeboxDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_JukeboxDefinition))]
-    public class MyJukeboxDefinition : MySoundBlockDefinition
+    public partial class MyJukeboxDefinition : MySoundBlockDefinition
     {
         /// <summary>
         /// Factory for MyJukeboxDefinition. It derives from MySoundBlockDefinition, so it must
@@ -1219,7 +1216,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_JumpDriveDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_JumpDriveDefinition))]
-    public class MyJumpDriveDefinition : MyFunctionalBlockDefinition
+    public partial class MyJumpDriveDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyJumpDriveDefinition.
@@ -1246,7 +1243,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_KitchenDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_KitchenDefinition))]
-    public class MyKitchenDefinition : MyFunctionalBlockDefinition
+    public partial class MyKitchenDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyKitchenDefinition.
@@ -1273,7 +1270,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_LandingGearDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_LandingGearDefinition))]
-    public class MyLandingGearDefinition : MyFunctionalBlockDefinition
+    public partial class MyLandingGearDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyLandingGearDefinition.
@@ -1300,7 +1297,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_LargeTurretBaseDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_LargeTurretBaseDefinition))]
-    public class MyLargeTurretBaseDefinition : MyWeaponBlockDefinition
+    public partial class MyLargeTurretBaseDefinition : MyWeaponBlockDefinition
     {
         /// <summary>
         /// Factory for MyLargeTurretBaseDefinition. It derives from MyWeaponBlockDefinition.
@@ -1327,7 +1324,7 @@ namespace Sandbox.Definitions
     /// Extend with <see cref="T:Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_LaserAntennaDefinition" />.
     /// </remarks>
     [MyDefinitionType(typeof(MyObjectBuilder_LaserAntennaDefinition))]
-    public class MyLaserAntennaDefinition : MyFunctionalBlockDefinition
+    public partial class MyLaserAntennaDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Factory for MyLaserAntennaDefinition. Both methods return a new, unfilled instance.

@@ -12,6 +12,18 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_BlueprintClassDefinition), null)]
     public partial class MyBlueprintClassDefinition : MyDefinitionBase, IEnumerable<MyBlueprintDefinitionBase>, IEnumerable
     {
+        private readonly List<MyBlueprintDefinitionBase> m_blueprints = new List<MyBlueprintDefinitionBase>();
+
+        public IEnumerator<MyBlueprintDefinitionBase> GetEnumerator()
+        {
+            return m_blueprints.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+
         /// <summary>
         /// The class is partial and enumerable; this activator only builds the empty object and
         /// does not populate its items.

@@ -6,6 +6,7 @@ using VRage.ObjectBuilders;
 using Sandbox.Definitions;
 using Sandbox.ModAPI;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRage.Game.ObjectBuilders.Definitions;
 
 namespace Sandbox.Definitions
@@ -17,6 +18,19 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_CharacterLadderComponentDefinition))]
     public class MyCharacterLadderComponentDefinition : MyComponentDefinitionBase
     {
+        private class MyCharacterLadderComponentDefinitionActivator : IActivator, IActivator<MyCharacterLadderComponentDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyCharacterLadderComponentDefinition();
+            }
+
+            MyCharacterLadderComponentDefinition IActivator<MyCharacterLadderComponentDefinition>.CreateInstance()
+            {
+                return new MyCharacterLadderComponentDefinition();
+            }
+        }
+
         public float ConstraintBreakThreshold;
         public string GetOnLadderAnimation;
         public string GetOffLadderAnimation;

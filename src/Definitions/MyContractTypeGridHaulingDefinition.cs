@@ -1,5 +1,6 @@
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRage.Game.ObjectBuilders.Definitions;
 
 namespace Sandbox.Definitions
@@ -11,6 +12,19 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_ContractTypeGridHaulingDefinition))]
     public class MyContractTypeGridHaulingDefinition : MyContractTypeDefinition
     {
+        private class MyContractTypeGridHaulingDefinitionActivator : IActivator, IActivator<MyContractTypeGridHaulingDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyContractTypeGridHaulingDefinition();
+            }
+
+            MyContractTypeGridHaulingDefinition IActivator<MyContractTypeGridHaulingDefinition>.CreateInstance()
+            {
+                return new MyContractTypeGridHaulingDefinition();
+            }
+        }
+
         public float DurationBaseTime;
         public float DurationTimePerMeter;
         public System.Collections.Generic.List<MyGridPrefabEntry> GridPrefabs;

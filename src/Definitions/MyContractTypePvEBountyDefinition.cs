@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRage.Game.ObjectBuilders.Definitions;
 
 namespace Sandbox.Definitions
@@ -12,6 +13,19 @@ namespace Sandbox.Definitions
 	[MyDefinitionType(typeof(MyObjectBuilder_ContractTypePvEBountyDefinition))]
 	public class MyContractTypePvEBountyDefinition : MyContractTypeDefinition
 	{
+		private class MyContractTypePvEBountyDefinitionActivator : IActivator, IActivator<MyContractTypePvEBountyDefinition>
+		{
+			object IActivator.CreateInstance()
+			{
+				return new MyContractTypePvEBountyDefinition();
+			}
+
+			MyContractTypePvEBountyDefinition IActivator<MyContractTypePvEBountyDefinition>.CreateInstance()
+			{
+				return new MyContractTypePvEBountyDefinition();
+			}
+		}
+
 		public int RemarkPeriodInS;
 		public float RemarkVariance;
 		public double DurationBaseTime;

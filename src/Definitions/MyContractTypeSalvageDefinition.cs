@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRage.Game.ObjectBuilders.Definitions;
 using VRage.ObjectBuilders;
 
@@ -12,6 +13,19 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_ContractTypeSalvageDefinition))]
     public class MyContractTypeSalvageDefinition : MyContractTypeDefinition
     {
+        private class MyContractTypeSalvageDefinitionActivator : IActivator, IActivator<MyContractTypeSalvageDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyContractTypeSalvageDefinition();
+            }
+
+            MyContractTypeSalvageDefinition IActivator<MyContractTypeSalvageDefinition>.CreateInstance()
+            {
+                return new MyContractTypeSalvageDefinition();
+            }
+        }
+
         public double MinDistance;
         public double MaxDistance;
         public float DistanceRewardMultiplier;

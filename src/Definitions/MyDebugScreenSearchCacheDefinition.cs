@@ -1,4 +1,5 @@
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRage.Game;
 using VRage.ObjectBuilders;
 using VRage.Game.ObjectBuilders.Definitions;
@@ -16,6 +17,19 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_DebugScreenSearchCacheDefinition))]
     public class MyDebugScreenSearchCacheDefinition : MyDefinitionBase
     {
+        private class MyDebugScreenSearchCacheDefinitionActivator : IActivator, IActivator<MyDebugScreenSearchCacheDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyDebugScreenSearchCacheDefinition();
+            }
+
+            MyDebugScreenSearchCacheDefinition IActivator<MyDebugScreenSearchCacheDefinition>.CreateInstance()
+            {
+                return new MyDebugScreenSearchCacheDefinition();
+            }
+        }
+
         public string TypeName;
         public List<string> CachedStrings;
 

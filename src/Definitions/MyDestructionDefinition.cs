@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// postprocessor runs after this type's definitions load.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_DestructionDefinition), null)]
-	public class MyDestructionDefinition : MyDefinitionBase
+	public partial class MyDestructionDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyDestructionDefinition>
 		{

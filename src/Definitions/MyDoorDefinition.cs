@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// everything a cube block definition reads.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_DoorDefinition), null)]
-	public class MyDoorDefinition : MyFunctionalBlockDefinition
+	public partial class MyDoorDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyDoorDefinition>
 		{

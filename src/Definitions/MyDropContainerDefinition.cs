@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// which the loader then fills from the builder data.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_DropContainerDefinition), null)]
-	public class MyDropContainerDefinition : MyDefinitionBase
+	public partial class MyDropContainerDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyDropContainerDefinition>
 		{

@@ -1,4 +1,3 @@
-using Medieval.ObjectBuilders.Definitions;
 using VRage.Game;
 using VRage.Game.Definitions;
 using VRage.Network;
@@ -10,7 +9,7 @@ namespace Sandbox.Definitions
 	/// this subclass rather than the plain voxel material definition.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_Dx11VoxelMaterialDefinition), null)]
-	public class MyDx11VoxelMaterialDefinition : MyVoxelMaterialDefinition
+	public partial class MyDx11VoxelMaterialDefinition : MyVoxelMaterialDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyDx11VoxelMaterialDefinition>
 		{

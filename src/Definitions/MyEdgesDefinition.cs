@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// breaks loading of existing edge content.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_EdgesDefinition), null)]
-	public class MyEdgesDefinition : MyDefinitionBase
+	public partial class MyEdgesDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyEdgesDefinition>
 		{

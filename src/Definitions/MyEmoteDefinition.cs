@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// qualified instead of imported.
 	/// </summary>
 	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_EmoteDefinition), null)]
-	public class MyEmoteDefinition : MyDefinitionBase
+	public partial class MyEmoteDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyEmoteDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// VRage.Game.Definitions. Loading the block then depends on this attribute naming it.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_EmotionControllerBlockDefinition), null)]
-	public class MyEmotionControllerBlockDefinition : MyFunctionalBlockDefinition
+	public partial class MyEmotionControllerBlockDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyEmotionControllerBlockDefinition>
 		{

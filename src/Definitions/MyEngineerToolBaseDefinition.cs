@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// reach drill definitions too.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_EngineerToolBaseDefinition), null)]
-	public class MyEngineerToolBaseDefinition : MyHandItemDefinition
+	public partial class MyEngineerToolBaseDefinition : MyHandItemDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyEngineerToolBaseDefinition>
 		{

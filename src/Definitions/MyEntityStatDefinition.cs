@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// instances without reflection.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_EntityStatDefinition), null)]
-	public class MyEntityStatDefinition : MyDefinitionBase
+	public partial class MyEntityStatDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyEntityStatDefinition>
 		{

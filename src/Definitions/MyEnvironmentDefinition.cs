@@ -12,6 +12,13 @@ namespace Sandbox.Definitions
 	public partial class MyEnvironmentDefinition : MyDefinitionBase
 	{
 		/// <summary>
+		/// Runs after loading over the definitions that this attribute registers; these need no merging.
+		/// </summary>
+		public class Postprocessor
+		{
+		}
+
+		/// <summary>
 		/// Unlike the other types here, this definition names a Postprocessor in its registration,
 		/// which runs after loading. The activator still only creates an empty instance.
 		/// </summary>

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// addition to the base definition fields.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_EnvironmentItemDefinition), null)]
-	public class MyEnvironmentItemDefinition : MyPhysicalModelDefinition
+	public partial class MyEnvironmentItemDefinition : MyPhysicalModelDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyEnvironmentItemDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// would load items as collections.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_EnvironmentItemsDefinition), null)]
-	public class MyEnvironmentItemsDefinition : MyDefinitionBase
+	public partial class MyEnvironmentItemsDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyEnvironmentItemsDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// created by the activator below when its content loads.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_EventControllerBlockDefinition), null)]
-	public class MyEventControllerBlockDefinition : MyFunctionalBlockDefinition
+	public partial class MyEventControllerBlockDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyEventControllerBlockDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// MyExhaustEffectDefinition, which has its own builder mapping.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_ExhaustBlockDefinition), null)]
-	public class MyExhaustBlockDefinition : MyFunctionalBlockDefinition
+	public partial class MyExhaustBlockDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyExhaustBlockDefinition>
 		{

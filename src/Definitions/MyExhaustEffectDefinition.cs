@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// separately from the block type that uses it.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_ExhaustEffectDefinition), null)]
-	public class MyExhaustEffectDefinition : MyDefinitionBase
+	public partial class MyExhaustEffectDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyExhaustEffectDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// here; the attribute selects this subclass on load.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_ExtendedPistonBaseDefinition), null)]
-	public class MyExtendedPistonBaseDefinition : MyPistonBaseDefinition
+	public partial class MyExtendedPistonBaseDefinition : MyPistonBaseDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyExtendedPistonBaseDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// named in full because that namespace is not imported.
 	/// </summary>
 	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_FactionDefinition), null)]
-	public class MyFactionDefinition : MyDefinitionBase
+	public partial class MyFactionDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyFactionDefinition>
 		{

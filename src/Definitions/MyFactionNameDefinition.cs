@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// builder data is applied.
 	/// </summary>
 	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_FactionNameDefinition), null)]
-	public class MyFactionNameDefinition : MyDefinitionBase
+	public partial class MyFactionNameDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyFactionNameDefinition>
 		{

@@ -1,5 +1,6 @@
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRageMath;
 
 namespace Sandbox.Definitions
@@ -11,6 +12,19 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_FactionStationAdvertDefinition))]
     public class MyFactionStationAdvertDefinition : MyDefinitionBase
     {
+        private class MyFactionStationAdvertDefinitionActivator : IActivator, IActivator<MyFactionStationAdvertDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyFactionStationAdvertDefinition();
+            }
+
+            MyFactionStationAdvertDefinition IActivator<MyFactionStationAdvertDefinition>.CreateInstance()
+            {
+                return new MyFactionStationAdvertDefinition();
+            }
+        }
+
         public class AdvertTextEntry
         {
             public Vector2 Position;

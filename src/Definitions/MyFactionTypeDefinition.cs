@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// and faction name mappings.
 	/// </summary>
 	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_FactionTypeDefinition), null)]
-	public class MyFactionTypeDefinition : MyDefinitionBase
+	public partial class MyFactionTypeDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyFactionTypeDefinition>
 		{

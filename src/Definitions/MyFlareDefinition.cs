@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// as filled from the builder.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_FlareDefinition), null)]
-	public class MyFlareDefinition : MyDefinitionBase
+	public partial class MyFlareDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyFlareDefinition>
 		{

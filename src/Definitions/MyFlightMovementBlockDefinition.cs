@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// blocks through this mapping and activator.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_FlightMovementBlockDefinition), null)]
-	public class MyFlightMovementBlockDefinition : MyFunctionalBlockDefinition
+	public partial class MyFlightMovementBlockDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyFlightMovementBlockDefinition>
 		{

@@ -1,5 +1,6 @@
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRage.ObjectBuilders.Definitions;
 
 namespace Sandbox.Definitions
@@ -11,6 +12,19 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_ForageableDefinition), typeof(MyPhysicalModelDefinition.Postprocessor))]
     public class MyForageableDefinition : MyEnvironmentItemDefinition
     {
+        private class MyForageableDefinitionActivator : IActivator, IActivator<MyForageableDefinition>
+        {
+            object IActivator.CreateInstance()
+            {
+                return new MyForageableDefinition();
+            }
+
+            MyForageableDefinition IActivator<MyForageableDefinition>.CreateInstance()
+            {
+                return new MyForageableDefinition();
+            }
+        }
+
         public string ContainerType;
         public string ForageSound;
         public string ForageEffect;

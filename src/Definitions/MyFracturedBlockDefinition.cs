@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// through the attribute and its activator.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_FracturedBlockDefinition), null)]
-	internal class MyFracturedBlockDefinition : MyCubeBlockDefinition
+	internal partial class MyFracturedBlockDefinition : MyCubeBlockDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyFracturedBlockDefinition>
 		{

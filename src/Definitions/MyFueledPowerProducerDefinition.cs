@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// from this type.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_FueledPowerProducerDefinition), null)]
-	public class MyFueledPowerProducerDefinition : MyPowerProducerDefinition
+	public partial class MyFueledPowerProducerDefinition : MyPowerProducerDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyFueledPowerProducerDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// load standalone.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_FunctionalBlockDefinition), null)]
-	public class MyFunctionalBlockDefinition : MyCubeBlockDefinition
+	public partial class MyFunctionalBlockDefinition : MyCubeBlockDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyFunctionalBlockDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// MyHydrogenEngineDefinition.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_GasFueledPowerProducerDefinition), null)]
-	public class MyGasFueledPowerProducerDefinition : MyFueledPowerProducerDefinition
+	public partial class MyGasFueledPowerProducerDefinition : MyFueledPowerProducerDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyGasFueledPowerProducerDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// gas properties builder.
 	/// </summary>
 	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GasProperties), null)]
-	public class MyGasProperties : MyDefinitionBase
+	public partial class MyGasProperties : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyGasProperties>
 		{

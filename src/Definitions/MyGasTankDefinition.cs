@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// definition directly.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_GasTankDefinition), null)]
-	public class MyGasTankDefinition : MyProductionBlockDefinition
+	public partial class MyGasTankDefinition : MyProductionBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyGasTankDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// named in full because that namespace is not imported.
 	/// </summary>
 	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GhostCharacterDefinition), null)]
-	public class MyGhostCharacterDefinition : MyDefinitionBase
+	public partial class MyGhostCharacterDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyGhostCharacterDefinition>
 		{

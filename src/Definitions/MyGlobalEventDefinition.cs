@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// filled from its builder.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_GlobalEventDefinition), null)]
-	public class MyGlobalEventDefinition : MyDefinitionBase
+	public partial class MyGlobalEventDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyGlobalEventDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// in full because it is not imported.
 	/// </summary>
 	[MyDefinitionType(typeof(VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GpsCollectionDefinition), null)]
-	public class MyGpsCollectionDefinition : MyDefinitionBase
+	public partial class MyGpsCollectionDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyGpsCollectionDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// can be loaded directly.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_GravityGeneratorBaseDefinition), null)]
-	public class MyGravityGeneratorBaseDefinition : MyFunctionalBlockDefinition
+	public partial class MyGravityGeneratorBaseDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyGravityGeneratorBaseDefinition>
 		{

@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// fields from MyGravityGeneratorBaseDefinition.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_GravityGeneratorDefinition), null)]
-	public class MyGravityGeneratorDefinition : MyGravityGeneratorBaseDefinition
+	public partial class MyGravityGeneratorDefinition : MyGravityGeneratorBaseDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyGravityGeneratorDefinition>
 		{

@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// the other generator variant.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_GravityGeneratorSphereDefinition), null)]
-	public class MyGravityGeneratorSphereDefinition : MyGravityGeneratorBaseDefinition
+	public partial class MyGravityGeneratorSphereDefinition : MyGravityGeneratorBaseDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyGravityGeneratorSphereDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// create tool builder.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_GridCreateToolDefinition), null)]
-	public class MyGridCreateToolDefinition : MyDefinitionBase
+	public partial class MyGridCreateToolDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyGridCreateToolDefinition>
 		{

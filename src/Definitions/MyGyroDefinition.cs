@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// Sandbox.Common.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_GyroDefinition), null)]
-	public class MyGyroDefinition : MyFunctionalBlockDefinition
+	public partial class MyGyroDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyGyroDefinition>
 		{

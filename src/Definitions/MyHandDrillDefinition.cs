@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// three layers apply to drills.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_HandDrillDefinition), null)]
-	public class MyHandDrillDefinition : MyEngineerToolBaseDefinition
+	public partial class MyHandDrillDefinition : MyEngineerToolBaseDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyHandDrillDefinition>
 		{

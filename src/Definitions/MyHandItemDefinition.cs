@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// Root of the hand-held item chain that engineer tools and hand drills extend.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_HandItemDefinition), null)]
-	public class MyHandItemDefinition : MyDefinitionBase
+	public partial class MyHandItemDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyHandItemDefinition>
 		{

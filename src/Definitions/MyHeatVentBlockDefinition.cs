@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// when creating each instance.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_HeatVentBlockDefinition), null)]
-	public class MyHeatVentBlockDefinition : MyFunctionalBlockDefinition
+	public partial class MyHeatVentBlockDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyHeatVentBlockDefinition>
 		{

@@ -11,7 +11,7 @@ namespace Sandbox.Definitions
 	/// definition fields.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_HumanoidBotDefinition), null)]
-	public class MyHumanoidBotDefinition : MyAgentDefinition
+	public partial class MyHumanoidBotDefinition : MyAgentDefinition
 	{
 		private class InstanceActivator : IActivator, IActivator<MyHumanoidBotDefinition>
 		{

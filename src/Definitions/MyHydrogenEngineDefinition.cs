@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// producer definition.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_HydrogenEngineDefinition), null)]
-	public class MyHydrogenEngineDefinition : MyGasFueledPowerProducerDefinition
+	public partial class MyHydrogenEngineDefinition : MyGasFueledPowerProducerDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyHydrogenEngineDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// uses its own builder.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_JukeboxDefinition), null)]
-	public class MyJukeboxDefinition : MySoundBlockDefinition
+	public partial class MyJukeboxDefinition : MySoundBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyJukeboxDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// VRage.Game.Definitions is imported.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_JumpDriveDefinition), null)]
-	public class MyJumpDriveDefinition : MyFunctionalBlockDefinition
+	public partial class MyJumpDriveDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyJumpDriveDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// this attribute.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_KitchenDefinition), null)]
-	public class MyKitchenDefinition : MyFunctionalBlockDefinition
+	public partial class MyKitchenDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyKitchenDefinition>
 		{

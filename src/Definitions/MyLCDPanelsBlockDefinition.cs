@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// registered in their own file.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_LCDPanelsBlockDefinition), null)]
-	public class MyLCDPanelsBlockDefinition : MyFunctionalBlockDefinition
+	public partial class MyLCDPanelsBlockDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyLCDPanelsBlockDefinition>
 		{

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// builder type.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_LCDTextureDefinition), null)]
-	public class MyLCDTextureDefinition : MyDefinitionBase
+	public partial class MyLCDTextureDefinition : MyDefinitionBase
 	{
 		private class InstanceActivator : IActivator, IActivator<MyLCDTextureDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// could not create this type.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_LandingGearDefinition), null)]
-	public class MyLandingGearDefinition : MyFunctionalBlockDefinition
+	public partial class MyLandingGearDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyLandingGearDefinition>
 		{

@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// definition directly.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_LargeTurretBaseDefinition), null)]
-	public class MyLargeTurretBaseDefinition : MyWeaponBlockDefinition
+	public partial class MyLargeTurretBaseDefinition : MyWeaponBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyLargeTurretBaseDefinition>
 		{

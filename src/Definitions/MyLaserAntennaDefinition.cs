@@ -7,7 +7,7 @@ namespace Sandbox.Definitions
 	/// methods return the same new object type.
 	/// </summary>
 	[MyDefinitionType(typeof(Sandbox.Common.ObjectBuilders.Definitions.MyObjectBuilder_LaserAntennaDefinition), null)]
-	public class MyLaserAntennaDefinition : MyFunctionalBlockDefinition
+	public partial class MyLaserAntennaDefinition : MyFunctionalBlockDefinition
 	{
 		private class InstanceActivator : VRage.Network.IActivator, VRage.Network.IActivator<MyLaserAntennaDefinition>
 		{

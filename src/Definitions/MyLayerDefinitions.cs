@@ -11,7 +11,7 @@ namespace Sandbox.Definitions
     /// builder type or pointing it at another type changes which data entries load into this class.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_LCDPanelsBlockDefinition))]
-    public class MyLCDPanelsBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyLCDPanelsBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// The activator builds instances by a plain constructor call, without reflection. It is
@@ -36,7 +36,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_LCDTextureDefinition))]
-    public class MyLCDTextureDefinition : MyDefinitionBase
+    public partial class MyLCDTextureDefinition : MyDefinitionBase
     {
         private class MyLCDTextureDefinitionActivator : IActivator, IActivator<MyLCDTextureDefinition>
         {
@@ -99,7 +99,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_MergeBlockDefinition))]
-    public class MyMergeBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyMergeBlockDefinition : MyFunctionalBlockDefinition
     {
         private class MyMergeBlockDefinitionActivator : IActivator, IActivator<MyMergeBlockDefinition>
         {
@@ -110,7 +110,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_MissileLauncherDefinition))]
-    public class MyMissileLauncherDefinition : MyFunctionalBlockDefinition
+    public partial class MyMissileLauncherDefinition : MyFunctionalBlockDefinition
     {
         private class MyMissileLauncherDefinitionActivator : IActivator, IActivator<MyMissileLauncherDefinition>
         {
@@ -125,7 +125,7 @@ namespace Sandbox.Definitions
     /// connection base. Stator data therefore applies here as well.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MotorAdvancedStatorDefinition))]
-    public class MyMotorAdvancedStatorDefinition : MyMotorStatorDefinition
+    public partial class MyMotorAdvancedStatorDefinition : MyMotorStatorDefinition
     {
         /// <summary>
         /// This activator must build the advanced type itself, not the stator base. Otherwise
@@ -144,7 +144,7 @@ namespace Sandbox.Definitions
     /// advanced stator and suspension sit below it.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MotorStatorDefinition))]
-    public class MyMotorStatorDefinition : MyMechanicalConnectionBlockBaseDefinition
+    public partial class MyMotorStatorDefinition : MyMechanicalConnectionBlockBaseDefinition
     {
         /// <summary>
         /// The constructor must stay parameterless and public enough for this nested activator to
@@ -162,7 +162,7 @@ namespace Sandbox.Definitions
     /// Suspension shares the stator base, so the motor chain's inherited fields apply here as well.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MotorSuspensionDefinition))]
-    public class MyMotorSuspensionDefinition : MyMotorStatorDefinition
+    public partial class MyMotorSuspensionDefinition : MyMotorStatorDefinition
     {
         private class MyMotorSuspensionDefinitionActivator : IActivator, IActivator<MyMotorSuspensionDefinition>
         {
@@ -173,7 +173,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_MultiBlockDefinition))]
-    public class MyMultiBlockDefinition : MyDefinitionBase
+    public partial class MyMultiBlockDefinition : MyDefinitionBase
     {
         private class MyMultiBlockDefinitionActivator : IActivator, IActivator<MyMultiBlockDefinition>
         {
@@ -184,7 +184,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_OffensiveCombatBlockDefinition))]
-    public class MyOffensiveCombatBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyOffensiveCombatBlockDefinition : MyFunctionalBlockDefinition
     {
         private class MyOffensiveCombatBlockDefinitionActivator : IActivator, IActivator<MyOffensiveCombatBlockDefinition>
         {
@@ -195,7 +195,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_OffensiveWords))]
-    public class MyOffensiveWordsDefinition : MyDefinitionBase
+    public partial class MyOffensiveWordsDefinition : MyDefinitionBase
     {
         private class MyOffensiveWordsDefinitionActivator : IActivator, IActivator<MyOffensiveWordsDefinition>
         {
@@ -206,7 +206,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_OreDetectorDefinition))]
-    public class MyOreDetectorDefinition : MyFunctionalBlockDefinition
+    public partial class MyOreDetectorDefinition : MyFunctionalBlockDefinition
     {
         private class MyOreDetectorDefinitionActivator : IActivator, IActivator<MyOreDetectorDefinition>
         {
@@ -221,7 +221,7 @@ namespace Sandbox.Definitions
     /// than the functional block base.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenContainerDefinition))]
-    public class MyOxygenContainerDefinition : MyPhysicalItemDefinition
+    public partial class MyOxygenContainerDefinition : MyPhysicalItemDefinition
     {
         private class MyOxygenContainerDefinitionActivator : IActivator, IActivator<MyOxygenContainerDefinition>
         {
@@ -232,7 +232,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenFarmDefinition))]
-    public class MyOxygenFarmDefinition : MyFunctionalBlockDefinition
+    public partial class MyOxygenFarmDefinition : MyFunctionalBlockDefinition
     {
         private class MyOxygenFarmDefinitionActivator : IActivator, IActivator<MyOxygenFarmDefinition>
         {
@@ -247,7 +247,7 @@ namespace Sandbox.Definitions
     /// refinery below.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenGeneratorDefinition))]
-    public class MyOxygenGeneratorDefinition : MyProductionBlockDefinition
+    public partial class MyOxygenGeneratorDefinition : MyProductionBlockDefinition
     {
         private class MyOxygenGeneratorDefinitionActivator : IActivator, IActivator<MyOxygenGeneratorDefinition>
         {
@@ -261,7 +261,7 @@ namespace Sandbox.Definitions
     /// This derives from the gas tank definition, so its gas tank data is inherited from there.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenTankDefinition))]
-    public class MyOxygenTankDefinition : MyGasTankDefinition
+    public partial class MyOxygenTankDefinition : MyGasTankDefinition
     {
         private class MyOxygenTankDefinitionActivator : IActivator, IActivator<MyOxygenTankDefinition>
         {
@@ -277,7 +277,7 @@ namespace Sandbox.Definitions
     /// that namespace's package builder.
     /// </summary>
     [MyDefinitionType(typeof(ObjectBuilders.Definitions.MyObjectBuilder_PackageDefinition))]
-    public class MyPackageDefinition : MyPhysicalItemDefinition
+    public partial class MyPackageDefinition : MyPhysicalItemDefinition
     {
         /// <summary>
         /// Packages are physical items too. The activator builds the package type, and the item
@@ -292,7 +292,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_ParachuteDefinition))]
-    public class MyParachuteDefinition : MyFunctionalBlockDefinition
+    public partial class MyParachuteDefinition : MyFunctionalBlockDefinition
     {
         private class MyParachuteDefinitionActivator : IActivator, IActivator<MyParachuteDefinition>
         {
@@ -303,7 +303,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PathRecorderBlockDefinition))]
-    public class MyPathRecorderBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyPathRecorderBlockDefinition : MyFunctionalBlockDefinition
     {
         private class MyPathRecorderBlockDefinitionActivator : IActivator, IActivator<MyPathRecorderBlockDefinition>
         {
@@ -318,7 +318,7 @@ namespace Sandbox.Definitions
     /// this file. Its constructor is reached through every one of their activators.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalItemDefinition))]
-    public class MyPhysicalItemDefinition : MyDefinitionBase
+    public partial class MyPhysicalItemDefinition : MyDefinitionBase
     {
         private class MyPhysicalItemDefinitionActivator : IActivator, IActivator<MyPhysicalItemDefinition>
         {
@@ -329,7 +329,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalMaterialDefinition))]
-    public class MyPhysicalMaterialDefinition : MyDefinitionBase
+    public partial class MyPhysicalMaterialDefinition : MyDefinitionBase
     {
         private class MyPhysicalMaterialDefinitionActivator : IActivator, IActivator<MyPhysicalMaterialDefinition>
         {
@@ -340,7 +340,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalModelCollectionDefinition))]
-    public class MyPhysicalModelCollectionDefinition : MyDefinitionBase
+    public partial class MyPhysicalModelCollectionDefinition : MyDefinitionBase
     {
         private class MyPhysicalModelCollectionDefinitionActivator : IActivator, IActivator<MyPhysicalModelCollectionDefinition>
         {
@@ -367,7 +367,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PirateAntennaDefinition))]
-    public class MyPirateAntennaDefinition : MyDefinitionBase
+    public partial class MyPirateAntennaDefinition : MyDefinitionBase
     {
         private class MyPirateAntennaDefinitionActivator : IActivator, IActivator<MyPirateAntennaDefinition>
         {
@@ -382,7 +382,7 @@ namespace Sandbox.Definitions
     /// share that base but not each other's fields.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PistonBaseDefinition))]
-    public class MyPistonBaseDefinition : MyMechanicalConnectionBlockBaseDefinition
+    public partial class MyPistonBaseDefinition : MyMechanicalConnectionBlockBaseDefinition
     {
         private class MyPistonBaseDefinitionActivator : IActivator, IActivator<MyPistonBaseDefinition>
         {
@@ -408,7 +408,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PlanetPrefabDefinition))]
-    public class MyPlanetPrefabDefinition : MyDefinitionBase
+    public partial class MyPlanetPrefabDefinition : MyDefinitionBase
     {
         private class MyPlanetPrefabDefinitionActivator : IActivator, IActivator<MyPlanetPrefabDefinition>
         {
@@ -419,7 +419,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PlanterDefinition))]
-    public class MyPlanterDefinition : MyFunctionalBlockDefinition
+    public partial class MyPlanterDefinition : MyFunctionalBlockDefinition
     {
         private class MyPlanterDefinitionActivator : IActivator, IActivator<MyPlanterDefinition>
         {
@@ -434,7 +434,7 @@ namespace Sandbox.Definitions
     /// and this type adds to it.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PoweredCargoContainerDefinition))]
-    public class MyPoweredCargoContainerDefinition : MyCargoContainerDefinition
+    public partial class MyPoweredCargoContainerDefinition : MyCargoContainerDefinition
     {
         private class MyPoweredCargoContainerDefinitionActivator : IActivator, IActivator<MyPoweredCargoContainerDefinition>
         {
@@ -445,7 +445,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PowerProducerDefinition))]
-    public class MyPowerProducerDefinition : MyFunctionalBlockDefinition
+    public partial class MyPowerProducerDefinition : MyFunctionalBlockDefinition
     {
         private class MyPowerProducerDefinitionActivator : IActivator, IActivator<MyPowerProducerDefinition>
         {
@@ -456,7 +456,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PrefabDefinition))]
-    public class MyPrefabDefinition : MyDefinitionBase
+    public partial class MyPrefabDefinition : MyDefinitionBase
     {
         private class MyPrefabDefinitionActivator : IActivator, IActivator<MyPrefabDefinition>
         {
@@ -467,7 +467,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_PrefabThrowerDefinition))]
-    public class MyPrefabThrowerDefinition : MyDefinitionBase
+    public partial class MyPrefabThrowerDefinition : MyDefinitionBase
     {
         private class MyPrefabThrowerDefinitionActivator : IActivator, IActivator<MyPrefabThrowerDefinition>
         {
@@ -482,7 +482,7 @@ namespace Sandbox.Definitions
     /// here affects both.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ProductionBlockDefinition))]
-    public class MyProductionBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyProductionBlockDefinition : MyFunctionalBlockDefinition
     {
         private class MyProductionBlockDefinitionActivator : IActivator, IActivator<MyProductionBlockDefinition>
         {
@@ -493,7 +493,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_ProgrammableBlockDefinition))]
-    public class MyProgrammableBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyProgrammableBlockDefinition : MyFunctionalBlockDefinition
     {
         private class MyProgrammableBlockDefinitionActivator : IActivator, IActivator<MyProgrammableBlockDefinition>
         {
@@ -508,7 +508,7 @@ namespace Sandbox.Definitions
     /// type.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ProjectileAmmoDefinition))]
-    public class MyProjectileAmmoDefinition : MyAmmoDefinition
+    public partial class MyProjectileAmmoDefinition : MyAmmoDefinition
     {
         private class MyProjectileAmmoDefinitionActivator : IActivator, IActivator<MyProjectileAmmoDefinition>
         {
@@ -519,7 +519,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_ProjectorDefinition))]
-    public class MyProjectorDefinition : MyFunctionalBlockDefinition
+    public partial class MyProjectorDefinition : MyFunctionalBlockDefinition
     {
         private class MyProjectorDefinitionActivator : IActivator, IActivator<MyProjectorDefinition>
         {
@@ -541,7 +541,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_RadioAntennaDefinition))]
-    public class MyRadioAntennaDefinition : MyFunctionalBlockDefinition
+    public partial class MyRadioAntennaDefinition : MyFunctionalBlockDefinition
     {
         private class MyRadioAntennaDefinitionActivator : IActivator, IActivator<MyRadioAntennaDefinition>
         {
@@ -555,7 +555,7 @@ namespace Sandbox.Definitions
     /// Reactors use the fueled power producer base, not the plain power producer defined above.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ReactorDefinition))]
-    public class MyReactorDefinition : MyFueledPowerProducerDefinition
+    public partial class MyReactorDefinition : MyFueledPowerProducerDefinition
     {
         private class MyReactorDefinitionActivator : IActivator, IActivator<MyReactorDefinition>
         {
@@ -566,7 +566,7 @@ namespace Sandbox.Definitions
     }
 
     [MyDefinitionType(typeof(MyObjectBuilder_RefineryDefinition))]
-    public class MyRefineryDefinition : MyProductionBlockDefinition
+    public partial class MyRefineryDefinition : MyProductionBlockDefinition
     {
         private class MyRefineryDefinitionActivator : IActivator, IActivator<MyRefineryDefinition>
         {
@@ -581,7 +581,7 @@ namespace Sandbox.Definitions
     /// so this separate activator is needed to build reflectors.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ReflectorBlockDefinition))]
-    public class MyReflectorBlockDefinition : MyLightingBlockDefinition
+    public partial class MyReflectorBlockDefinition : MyLightingBlockDefinition
     {
         private class MyReflectorBlockDefinitionActivator : IActivator, IActivator<MyReflectorBlockDefinition>
         {
@@ -595,7 +595,7 @@ namespace Sandbox.Definitions
     /// Remote control derives from the ship controller definition, so it shares that base's data.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_RemoteControlDefinition))]
-    public class MyRemoteControlDefinition : MyShipControllerDefinition
+    public partial class MyRemoteControlDefinition : MyShipControllerDefinition
     {
         private class MyRemoteControlDefinitionActivator : IActivator, IActivator<MyRemoteControlDefinition>
         {
@@ -610,7 +610,7 @@ namespace Sandbox.Definitions
     /// not built as plain blueprints.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_RepairBlueprintDefinition))]
-    public class MyRepairBlueprintDefinition : MyBlueprintDefinition
+    public partial class MyRepairBlueprintDefinition : MyBlueprintDefinition
     {
         private class MyRepairBlueprintDefinitionActivator : IActivator, IActivator<MyRepairBlueprintDefinition>
         {
@@ -625,7 +625,7 @@ namespace Sandbox.Definitions
     /// base, despite its name. It therefore gets none of the functional block data.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ResearchBlockDefinition))]
-    public class MyResearchBlockDefinition : MyDefinitionBase
+    public partial class MyResearchBlockDefinition : MyDefinitionBase
     {
         private class MyResearchBlockDefinitionActivator : IActivator, IActivator<MyResearchBlockDefinition>
         {

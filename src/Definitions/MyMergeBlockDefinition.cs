@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// of that type produces this class.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MergeBlockDefinition))]
-    public class MyMergeBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyMergeBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Both activator methods return a new instance on every call, so callers never share one

@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// functional block settings.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MissileLauncherDefinition))]
-    public class MyMissileLauncherDefinition : MyFunctionalBlockDefinition
+    public partial class MyMissileLauncherDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// The untyped and typed entry points must stay in step: each builds a fresh definition

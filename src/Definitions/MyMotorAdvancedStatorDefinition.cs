@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// definition, so stator behaviour carries over.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MotorAdvancedStatorDefinition))]
-    public class MyMotorAdvancedStatorDefinition : MyMotorStatorDefinition
+    public partial class MyMotorAdvancedStatorDefinition : MyMotorStatorDefinition
     {
         /// <summary>
         /// Returns a new advanced stator definition from both the untyped and the typed activator

@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// definitions derive from this class.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MotorStatorDefinition))]
-    public class MyMotorStatorDefinition : MyMechanicalConnectionBlockBaseDefinition
+    public partial class MyMotorStatorDefinition : MyMechanicalConnectionBlockBaseDefinition
     {
         /// <summary>
         /// Each call builds a new stator definition. Both interface methods must create the same

@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// applies to it.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MotorSuspensionDefinition))]
-    public class MyMotorSuspensionDefinition : MyMotorStatorDefinition
+    public partial class MyMotorSuspensionDefinition : MyMotorStatorDefinition
     {
         /// <summary>
         /// Both methods create a new suspension definition, never a stator one, so the loaded type

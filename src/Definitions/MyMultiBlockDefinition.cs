@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// that take it do the same.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_MultiBlockDefinition), null)]
-    public class MyMultiBlockDefinition : MyDefinitionBase
+    public partial class MyMultiBlockDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Creates a new multiblock definition on every call, through either activator interface.

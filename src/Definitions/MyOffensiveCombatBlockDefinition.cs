@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OffensiveCombatBlockDefinition))]
-    public class MyOffensiveCombatBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyOffensiveCombatBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Each activator method returns its own new instance, so callers never share a combat

@@ -17,7 +17,7 @@ namespace Sandbox.Definitions
     /// Keep this name when matching data.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OffensiveWords))]
-    public class MyOffensiveWordsDefinition : MyDefinitionBase
+    public partial class MyOffensiveWordsDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Builds a new offensive words definition through either interface, with no reflection

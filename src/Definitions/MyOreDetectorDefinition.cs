@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// settings.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OreDetectorDefinition))]
-    public class MyOreDetectorDefinition : MyFunctionalBlockDefinition
+    public partial class MyOreDetectorDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// The untyped and typed creators both return a new ore detector definition on each call.

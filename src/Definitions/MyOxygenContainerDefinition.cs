@@ -17,7 +17,7 @@ namespace Sandbox.Definitions
     /// treats it as item data.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenContainerDefinition))]
-    public class MyOxygenContainerDefinition : MyPhysicalItemDefinition
+    public partial class MyOxygenContainerDefinition : MyPhysicalItemDefinition
     {
         /// <summary>
         /// Each call returns a new oxygen container definition. Both interfaces must build the same

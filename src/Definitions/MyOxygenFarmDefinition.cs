@@ -17,7 +17,7 @@ namespace Sandbox.Definitions
     /// definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenFarmDefinition))]
-    public class MyOxygenFarmDefinition : MyFunctionalBlockDefinition
+    public partial class MyOxygenFarmDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Both methods construct a new oxygen farm definition, so separate calls never alias one

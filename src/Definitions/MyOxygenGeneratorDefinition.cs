@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// production block.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenGeneratorDefinition))]
-    public class MyOxygenGeneratorDefinition : MyProductionBlockDefinition
+    public partial class MyOxygenGeneratorDefinition : MyProductionBlockDefinition
     {
         /// <summary>
         /// Returns a new oxygen generator definition from both activator interfaces.

@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// applies to it.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_OxygenTankDefinition))]
-    public class MyOxygenTankDefinition : MyGasTankDefinition
+    public partial class MyOxygenTankDefinition : MyGasTankDefinition
     {
         /// <summary>
         /// Each activator call produces an independent oxygen tank definition instance.

@@ -18,7 +18,7 @@ namespace Sandbox.Definitions
     /// as a block.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PackageDefinition))]
-    public class MyPackageDefinition : MyPhysicalItemDefinition
+    public partial class MyPackageDefinition : MyPhysicalItemDefinition
     {
         /// <summary>
         /// Both creators return a new package definition. Keep them building the same concrete

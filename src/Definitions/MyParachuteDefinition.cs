@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// Links parachute data to this functional block definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ParachuteDefinition))]
-    public class MyParachuteDefinition : MyFunctionalBlockDefinition
+    public partial class MyParachuteDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// A new parachute definition comes from either the untyped or the typed interface on each

@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// block definition settings.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PathRecorderBlockDefinition))]
-    public class MyPathRecorderBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyPathRecorderBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Each call constructs a separate path recorder definition, so instances are never shared

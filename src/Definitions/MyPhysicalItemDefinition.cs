@@ -12,7 +12,7 @@ namespace Sandbox.Definitions
     /// definitions.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalItemDefinition))]
-    public class MyPhysicalItemDefinition : MyDefinitionBase
+    public partial class MyPhysicalItemDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Creates a plain physical item definition, not a subclass, on every activator call.

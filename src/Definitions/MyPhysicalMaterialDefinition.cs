@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
     /// Physical material data maps directly onto a base-level definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalMaterialDefinition))]
-    public class MyPhysicalMaterialDefinition : MyDefinitionBase
+    public partial class MyPhysicalMaterialDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Both activator methods return a new physical material definition each time.

@@ -10,7 +10,7 @@ namespace Sandbox.Definitions
     /// the definition base.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalModelCollectionDefinition))]
-    public class MyPhysicalModelCollectionDefinition : MyDefinitionBase
+    public partial class MyPhysicalModelCollectionDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Each call returns a fresh collection definition through either interface.

@@ -14,6 +14,13 @@ namespace Sandbox.Definitions
     public partial class MyPhysicalModelDefinition : MyDefinitionBase
     {
         /// <summary>
+        /// Runs after loading over the definitions that this attribute registers; these need no merging.
+        /// </summary>
+        public class Postprocessor
+        {
+        }
+
+        /// <summary>
         /// Unlike most definitions here, the type attribute also names a Postprocessor nested in
         /// this partial class, so its loading has an extra step.
         /// </summary>

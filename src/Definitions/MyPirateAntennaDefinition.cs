@@ -14,7 +14,7 @@ namespace Sandbox.Definitions
     /// Pirate antenna data is loaded as a plain definition, not as a block definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PirateAntennaDefinition))]
-    public class MyPirateAntennaDefinition : MyDefinitionBase
+    public partial class MyPirateAntennaDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Both the untyped and the typed activator return a new pirate antenna definition on every

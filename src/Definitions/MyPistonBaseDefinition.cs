@@ -14,7 +14,7 @@ namespace Sandbox.Definitions
     /// Derives from the mechanical connection base, which the stator definition also extends.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PistonBaseDefinition))]
-    public class MyPistonBaseDefinition : MyMechanicalConnectionBlockBaseDefinition
+    public partial class MyPistonBaseDefinition : MyMechanicalConnectionBlockBaseDefinition
     {
         /// <summary>
         /// Each activator call creates a separate piston base definition instance.

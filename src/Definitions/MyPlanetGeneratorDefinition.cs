@@ -15,6 +15,13 @@ namespace Sandbox.Definitions
     public partial class MyPlanetGeneratorDefinition : MyDefinitionBase
     {
         /// <summary>
+        /// Runs after loading over the definitions that this attribute registers; these need no merging.
+        /// </summary>
+        public class Postprocessor
+        {
+        }
+
+        /// <summary>
         /// The attribute also names this partial class's Postprocessor type, so planet generator
         /// data gets a further processing step after loading.
         /// </summary>

@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PlanetPrefabDefinition))]
-    public class MyPlanetPrefabDefinition : MyDefinitionBase
+    public partial class MyPlanetPrefabDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Both methods build a new planet prefab definition each time they are called.

@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// Links planter data to this functional block definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PlanterDefinition))]
-    public class MyPlanterDefinition : MyFunctionalBlockDefinition
+    public partial class MyPlanterDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Returns a fresh planter definition from the untyped and the typed activator alike.

@@ -17,7 +17,7 @@ namespace Sandbox.Definitions
     /// null, as in the other definitions that pass it.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PowerProducerDefinition), null)]
-    public class MyPowerProducerDefinition : MyFunctionalBlockDefinition
+    public partial class MyPowerProducerDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Creates a new power producer definition from either interface.

@@ -13,7 +13,7 @@ namespace Sandbox.Definitions
     /// while being loaded from their own data type.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PoweredCargoContainerDefinition))]
-    public class MyPoweredCargoContainerDefinition : MyCargoContainerDefinition
+    public partial class MyPoweredCargoContainerDefinition : MyCargoContainerDefinition
     {
         /// <summary>
         /// Every call creates a new powered cargo container definition.

@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// neighbours.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PrefabDefinition))]
-    public class MyPrefabDefinition : MyDefinitionBase
+    public partial class MyPrefabDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Each call builds a separate prefab definition instance.

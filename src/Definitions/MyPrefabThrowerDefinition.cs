@@ -13,7 +13,7 @@ namespace Sandbox.Definitions
     /// definition base.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_PrefabThrowerDefinition))]
-    public class MyPrefabThrowerDefinition : MyDefinitionBase
+    public partial class MyPrefabThrowerDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Both activator methods return a new prefab thrower definition.

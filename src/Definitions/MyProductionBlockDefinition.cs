@@ -15,7 +15,7 @@ namespace Sandbox.Definitions
     /// other definitions that pass it.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ProductionBlockDefinition), null)]
-    public class MyProductionBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyProductionBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Each call returns a new production block definition, not one of its subclasses.

@@ -13,7 +13,7 @@ namespace Sandbox.Definitions
     /// Links programmable block data to this functional block definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ProgrammableBlockDefinition))]
-    public class MyProgrammableBlockDefinition : MyFunctionalBlockDefinition
+    public partial class MyProgrammableBlockDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// The untyped and typed creators must both build this exact type. Each call yields a new

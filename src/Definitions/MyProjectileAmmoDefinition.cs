@@ -17,7 +17,7 @@ namespace Sandbox.Definitions
     /// handling.
     /// </summary>
     [MyDefinitionType(typeof (MyObjectBuilder_ProjectileAmmoDefinition), null)]
-    public class MyProjectileAmmoDefinition : MyAmmoDefinition
+    public partial class MyProjectileAmmoDefinition : MyAmmoDefinition
     {
         /// <summary>
         /// Every activator call constructs an independent projectile ammo definition.

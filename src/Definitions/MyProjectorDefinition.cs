@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// definition settings.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ProjectorDefinition))]
-    public class MyProjectorDefinition : MyFunctionalBlockDefinition
+    public partial class MyProjectorDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Both methods return a fresh projector definition on each call.

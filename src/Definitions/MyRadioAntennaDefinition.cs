@@ -10,7 +10,7 @@ namespace Sandbox.Definitions
     /// attribute argument.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_RadioAntennaDefinition), null)]
-    public class MyRadioAntennaDefinition : MyFunctionalBlockDefinition
+    public partial class MyRadioAntennaDefinition : MyFunctionalBlockDefinition
     {
         /// <summary>
         /// Creates a new radio antenna definition through either interface.

@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// producers.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ReactorDefinition), null)]
-    public class MyReactorDefinition : MyFueledPowerProducerDefinition
+    public partial class MyReactorDefinition : MyFueledPowerProducerDefinition
     {
         /// <summary>
         /// Each call returns its own new reactor definition instance.

@@ -17,7 +17,7 @@ namespace Sandbox.Definitions
     /// Derives from the production block definition, like the oxygen generator definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_RefineryDefinition))]
-    public class MyRefineryDefinition : MyProductionBlockDefinition
+    public partial class MyRefineryDefinition : MyProductionBlockDefinition
     {
         /// <summary>
         /// Both activator methods create a separate refinery definition each time they run.

@@ -16,7 +16,7 @@ namespace Sandbox.Definitions
     /// block.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ReflectorBlockDefinition))]
-    public class MyReflectorBlockDefinition : MyLightingBlockDefinition
+    public partial class MyReflectorBlockDefinition : MyLightingBlockDefinition
     {
         /// <summary>
         /// Returns a new reflector block definition from the untyped and the typed activator alike.

@@ -14,7 +14,7 @@ namespace Sandbox.Definitions
     /// Extends the ship controller definition, so remote control data shares controller handling.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_RemoteControlDefinition))]
-    public class MyRemoteControlDefinition : MyShipControllerDefinition
+    public partial class MyRemoteControlDefinition : MyShipControllerDefinition
     {
         /// <summary>
         /// Each call builds a new remote control definition instance.

@@ -11,7 +11,7 @@ namespace Sandbox.Definitions
     /// blueprints.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_RepairBlueprintDefinition))]
-    public class MyRepairBlueprintDefinition : MyBlueprintDefinition
+    public partial class MyRepairBlueprintDefinition : MyBlueprintDefinition
     {
         /// <summary>
         /// Both methods return a fresh repair blueprint definition on every call.

@@ -11,7 +11,7 @@ namespace Sandbox.Definitions
     /// definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_ResearchBlockDefinition))]
-    public class MyResearchBlockDefinition : MyDefinitionBase
+    public partial class MyResearchBlockDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Creates a new research block definition through either activator interface.

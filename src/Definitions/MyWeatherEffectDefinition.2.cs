@@ -10,7 +10,7 @@ namespace Sandbox.Definitions
     /// the second argument is passed as null here.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_WeatherEffectDefinition), null)]
-    public class MyWeatherEffectDefinition : MyDefinitionBase
+    public partial class MyWeatherEffectDefinition : MyDefinitionBase
     {
         public MyWeatherEffectDefinition()
         {

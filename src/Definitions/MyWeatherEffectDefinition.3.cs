@@ -19,7 +19,7 @@ namespace Sandbox.Definitions
     /// type matched to this class.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_WeatherEffectDefinition))]
-    public class MyWeatherEffectDefinition : MyDefinitionBase
+    public partial class MyWeatherEffectDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Both CreateInstance methods return a new, distinct instance, so callers never share one

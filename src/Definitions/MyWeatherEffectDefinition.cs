@@ -13,7 +13,7 @@ namespace Sandbox.Definitions
 	/// load as weather effect definitions.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_WeatherEffectDefinition))]
-	public class MyWeatherEffectDefinition : MyDefinitionBase
+	public partial class MyWeatherEffectDefinition : MyDefinitionBase
 	{
 		private class WeatherEffectDefinitionActivator : IActivator, IActivator<MyWeatherEffectDefinition>
 		{

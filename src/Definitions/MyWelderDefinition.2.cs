@@ -12,7 +12,7 @@ namespace Sandbox.Definitions
     /// assembly names it.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_WelderDefinition))]
-    class MyWelderDefinition : MyEngineerToolBaseDefinition
+    partial class MyWelderDefinition : MyEngineerToolBaseDefinition
     {
         /// <summary>
         /// Creates a new MyWelderDefinition on each call; both the untyped and typed overloads must

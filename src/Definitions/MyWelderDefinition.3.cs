@@ -8,7 +8,7 @@ namespace Sandbox.Definitions
 	/// Welder entries in the data load through the engineer tool base definition.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_WelderDefinition))]
-	class MyWelderDefinition : MyEngineerToolBaseDefinition
+	partial class MyWelderDefinition : MyEngineerToolBaseDefinition
 	{
 		/// <summary>
 		/// Factory that avoids reflection. Every call returns a new object.

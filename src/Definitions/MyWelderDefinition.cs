@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// it.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_WelderDefinition))]
-    class MyWelderDefinition : MyEngineerToolBaseDefinition
+    partial class MyWelderDefinition : MyEngineerToolBaseDefinition
 	{
 		private class WelderDefinitionActivator : IActivator, IActivator<MyWelderDefinition>
 		{

@@ -11,7 +11,7 @@ namespace Sandbox.Definitions
     /// in content data.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_WindTurbineDefinition))]
-    public class MyWindTurbineDefinition : MyPowerProducerDefinition
+    public partial class MyWindTurbineDefinition : MyPowerProducerDefinition
     {
         /// <summary>
         /// The loader calls these to create a new MyWindTurbineDefinition; each call returns its

@@ -12,7 +12,7 @@ namespace Sandbox.Definitions
 	/// base.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_WindTurbineDefinition))]
-	public class MyWindTurbineDefinition : MyPowerProducerDefinition
+	public partial class MyWindTurbineDefinition : MyPowerProducerDefinition
 	{
 		/// <summary>
 		/// Creates instances without reflection. The typed and untyped methods must build the same

@@ -9,7 +9,7 @@ namespace Sandbox.Definitions
 	/// Derives from the power producer definition, so the turbine loads as a power source.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_WindTurbineDefinition))]
-	public class MyWindTurbineDefinition : MyPowerProducerDefinition
+	public partial class MyWindTurbineDefinition : MyPowerProducerDefinition
 	{
 		private class WindTurbineDefinitionActivator : IActivator, IActivator<MyWindTurbineDefinition>
 		{

@@ -12,7 +12,7 @@ namespace Sandbox.Definitions.GUI
     /// Registers this type as the definition created for MyObjectBuilder_HudDefinition entries.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_HudDefinition))]
-    public class MyHudDefinition : MyDefinitionBase
+    public partial class MyHudDefinition : MyDefinitionBase
     {
         /// <summary>
         /// Both CreateInstance overloads return a fresh MyHudDefinition, so no instance is shared

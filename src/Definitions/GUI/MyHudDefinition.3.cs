@@ -16,7 +16,7 @@ namespace Sandbox.Definitions.GUI
     /// Ties on-screen display entries in the saved data to this definition.
     /// </summary>
     [MyDefinitionType(typeof(MyObjectBuilder_HudDefinition))]
-	public class MyHudDefinition : MyDefinitionBase
+	public partial class MyHudDefinition : MyDefinitionBase
 	{
 		/// <summary>
 		/// Factory that avoids reflection. Each call returns a new instance; no shared default is

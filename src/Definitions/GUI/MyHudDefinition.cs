@@ -11,7 +11,7 @@ namespace Sandbox.Definitions.GUI
 	/// Ties the HUD definition to its builder type for loading from data files.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_HudDefinition))]
-	public class MyHudDefinition : MyDefinitionBase
+	public partial class MyHudDefinition : MyDefinitionBase
 	{
 		private class HudDefinitionActivator : IActivator, IActivator<MyHudDefinition>
 		{

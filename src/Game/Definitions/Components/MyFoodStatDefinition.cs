@@ -1,6 +1,7 @@
 using VRage.Definitions;
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRageMath;
 using Sandbox.Definitions;
 
@@ -9,6 +10,19 @@ namespace Sandbox.Game.Definitions.Components
 	[MyDefinitionType(typeof(MyObjectBuilder_FoodStatDefinition))]
 	public class MyFoodStatDefinition : MyEntityStatDefinition
 	{
+		private class MyFoodStatDefinitionActivator : IActivator, IActivator<MyFoodStatDefinition>
+		{
+			object IActivator.CreateInstance()
+			{
+				return new MyFoodStatDefinition();
+			}
+
+			MyFoodStatDefinition IActivator<MyFoodStatDefinition>.CreateInstance()
+			{
+				return new MyFoodStatDefinition();
+			}
+		}
+
 		public float DecayRate;
 		public float CriticalLevel;
 		public float MovementSpeedDebuff;

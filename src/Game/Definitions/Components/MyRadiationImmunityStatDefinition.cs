@@ -1,6 +1,7 @@
 using VRage.Definitions;
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRageMath;
 using Sandbox.Definitions;
 
@@ -9,6 +10,19 @@ namespace Sandbox.Game.Definitions.Components
 	[MyDefinitionType(typeof(MyObjectBuilder_RadiationImmunityStatDefinition))]
 	public class MyRadiationImmunityStatDefinition : MyEntityStatDefinition
 	{
+		private class MyRadiationImmunityStatDefinitionActivator : IActivator, IActivator<MyRadiationImmunityStatDefinition>
+		{
+			object IActivator.CreateInstance()
+			{
+				return new MyRadiationImmunityStatDefinition();
+			}
+
+			MyRadiationImmunityStatDefinition IActivator<MyRadiationImmunityStatDefinition>.CreateInstance()
+			{
+				return new MyRadiationImmunityStatDefinition();
+			}
+		}
+
 		public float Decay;
 		public float LowThreshold;
 

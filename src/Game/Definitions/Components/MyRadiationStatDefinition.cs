@@ -1,6 +1,7 @@
 using VRage.Definitions;
 using VRage.Game;
 using VRage.Game.Definitions;
+using VRage.Network;
 using VRageMath;
 using Sandbox.Definitions;
 
@@ -9,6 +10,19 @@ namespace Sandbox.Game.Definitions.Components
 	[MyDefinitionType(typeof(MyObjectBuilder_RadiationStatDefinition))]
 	public class MyRadiationStatDefinition : MyEntityStatDefinition
 	{
+		private class MyRadiationStatDefinitionActivator : IActivator, IActivator<MyRadiationStatDefinition>
+		{
+			object IActivator.CreateInstance()
+			{
+				return new MyRadiationStatDefinition();
+			}
+
+			MyRadiationStatDefinition IActivator<MyRadiationStatDefinition>.CreateInstance()
+			{
+				return new MyRadiationStatDefinition();
+			}
+		}
+
 		public float CriticalLevel;
 		public float CriticalLevelDamageChance;
 		public float CriticalLevelDamageAmount;

@@ -1,0 +1,11 @@
+using VRage.Game;
+
+namespace Sandbox.Definitions
+{
+	/// <summary>
+	/// Base of the ammunition definitions.
+	/// </summary>
+	public abstract class MyAmmoDefinition : MyDefinitionBase
+	{
+	}
+}

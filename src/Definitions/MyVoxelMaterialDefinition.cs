@@ -1,0 +1,26 @@
+using VRage.Game;
+using VRage.Game.Definitions;
+using VRage.Network;
+
+namespace Sandbox.Definitions
+{
+	/// <summary>
+	/// 
+	/// </summary>
+	[MyDefinitionType(typeof(MyObjectBuilder_VoxelMaterialDefinition))]
+	public class MyVoxelMaterialDefinition : MyDefinitionBase
+	{
+		private class MyVoxelMaterialDefinitionActivator : IActivator, IActivator<MyVoxelMaterialDefinition>
+		{
+			object IActivator.CreateInstance()
+			{
+				return new MyVoxelMaterialDefinition();
+			}
+
+			MyVoxelMaterialDefinition IActivator<MyVoxelMaterialDefinition>.CreateInstance()
+			{
+				return new MyVoxelMaterialDefinition();
+			}
+		}
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the game's grid entity.
+namespace Sandbox.Game.Entities
+{
+	public class MyCubeGrid
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the game's door block.
+namespace Sandbox.Game.Entities
+{
+	public class MyDoorBase
+	{
+	}
+}

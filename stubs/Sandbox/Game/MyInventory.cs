@@ -1,0 +1,90 @@
+// Stand-in for the game's inventory: items in memory, added, removed and counted for real; each change raises the events.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using VRage;
+using VRage.Game;
+using VRage.Game.Entity;
+
+namespace Sandbox.Game
+{
+	public class MyInventory : MyInventoryBase
+	{
+		private readonly List<MyPhysicalInventoryItem> m_items = new List<MyPhysicalInventoryItem>();
+		private uint m_nextItemId;
+
+		public event Action<MyInventoryBase, MyPhysicalInventoryItem, MyFixedPoint> InventoryContentChanged;
+
+		public List<MyPhysicalInventoryItem> GetItems()
+		{
+			return m_items;
+		}
+
+		public MyFixedPoint GetItemAmount(MyDefinitionId contentId)
+		{
+			MyFixedPoint amount = 0;
+			foreach (MyPhysicalInventoryItem item in m_items)
+				if (item.Content.GetId() == contentId)
+					amount += item.Amount;
+			return amount;
+		}
+
+		public void AddItems(MyFixedPoint amount, MyObjectBuilder_PhysicalObject objectBuilder)
+		{
+			MyPhysicalInventoryItem item = m_items.FirstOrDefault(i => i.Content.GetId() == objectBuilder.GetId());
+			if (item == null)
+			{
+				item = new MyPhysicalInventoryItem(amount, objectBuilder, m_nextItemId++);
+				m_items.Add(item);
+			}
+			else
+				item.Amount += amount;
+			OnContentChanged(item, amount);
+		}
+
+		/// <summary>
+		/// Removes up to the amount of the item type; returns what was removed.
+		/// </summary>
+		public MyFixedPoint RemoveItemsOfType(MyFixedPoint amount, MyDefinitionId contentId)
+		{
+			MyFixedPoint removed = 0;
+			foreach (MyPhysicalInventoryItem item in m_items.Where(i => i.Content.GetId() == contentId).ToList())
+			{
+				MyFixedPoint part = MyFixedPoint.Min(item.Amount, amount - removed);
+				item.Amount -= part;
+				removed += part;
+				if (item.Amount <= 0)
+					m_items.Remove(item);
+				OnContentChanged(item, -part);
+				if (removed >= amount)
+					break;
+			}
+			return removed;
+		}
+
+		private void OnContentChanged(MyPhysicalInventoryItem item, MyFixedPoint change)
+		{
+			InventoryContentChanged?.Invoke(this, item, change);
+			RaiseContentsChanged();
+		}
+	}
+
+	public class MyPhysicalInventoryItem
+	{
+		public MyFixedPoint Amount;
+		public MyObjectBuilder_PhysicalObject Content;
+		public uint ItemId;
+
+		public MyPhysicalInventoryItem(MyFixedPoint amount, MyObjectBuilder_PhysicalObject content, uint itemId)
+		{
+			Amount = amount;
+			Content = content;
+			ItemId = itemId;
+		}
+
+		public MyDefinitionId GetDefinitionId()
+		{
+			return Content.GetId();
+		}
+	}
+}

@@ -1,0 +1,88 @@
+// Stand-in for the game's base screen: holds its controls and its state in memory; nothing is drawn.
+using System;
+using VRageMath;
+
+namespace Sandbox.Graphics.GUI
+{
+	public abstract class MyGuiScreenBase
+	{
+		protected Vector2? m_size;
+		protected Vector2 m_position;
+		protected Vector4? m_backgroundColor;
+		protected bool m_closeOnEsc = true;
+
+		private readonly MyGuiControls m_controls = new MyGuiControls();
+
+		protected MyGuiScreenBase(Vector2? position = null, Vector4? backgroundColor = null, Vector2? size = null, bool isTopMostScreen = false, string backgroundTexture = null, float backgroundTransition = 0f, float guiTransition = 0f, int? gamepadSlot = null)
+		{
+			m_position = position ?? new Vector2(0.5f, 0.5f);
+			m_backgroundColor = backgroundColor;
+			m_size = size;
+		}
+
+		public MyGuiControls Controls => m_controls;
+
+		public MyGuiScreenState State { get; set; }
+
+		public bool CloseButtonEnabled { get; set; }
+
+		public event Action<MyGuiScreenBase, bool> Closed;
+
+		public abstract string GetFriendlyName();
+
+		public virtual void RecreateControls(bool constructor)
+		{
+			Controls.Clear();
+		}
+
+		public virtual bool Update(bool hasFocus)
+		{
+			return State != MyGuiScreenState.CLOSED;
+		}
+
+		public virtual void HandleInput(bool receivedFocusInThisUpdate)
+		{
+		}
+
+		public virtual void OnAdded()
+		{
+		}
+
+		public virtual void OnRemoved()
+		{
+		}
+
+		protected virtual void OnClosed()
+		{
+		}
+
+		public virtual bool CloseScreen(bool isUnloading = false)
+		{
+			if (State == MyGuiScreenState.CLOSED)
+				return false;
+			CloseScreenNow(isUnloading);
+			return true;
+		}
+
+		public virtual void CloseScreenNow(bool isUnloading = false)
+		{
+			if (State == MyGuiScreenState.CLOSED)
+				return;
+			State = MyGuiScreenState.CLOSED;
+			OnClosed();
+			MyGuiSandbox.RemoveScreen(this);
+			Closed?.Invoke(this, isUnloading);
+		}
+	}
+
+	public enum MyGuiScreenState
+	{
+		OPENING,
+		OPENED,
+		CLOSING,
+		CLOSED,
+		HIDING,
+		UNHIDING,
+		HIDDEN
+	}
+}

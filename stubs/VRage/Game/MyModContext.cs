@@ -1,0 +1,17 @@
+// Stand-in for the engine's mod context: where a set of data files lives; the base game's is Content/Data.
+using System.IO;
+using VRage.FileSystem;
+
+namespace VRage.Game
+{
+	public class MyModContext
+	{
+		public static readonly MyModContext BaseGame = new MyModContext();
+
+		public string ModName;
+
+		public string ModPathData => Path.Combine(MyFileSystem.ContentPath, "Data");
+
+		public bool IsBaseGame => this == BaseGame;
+	}
+}
