@@ -1,8 +1,10 @@
 using System;
 using System.IO;
 using System.Linq;
+using EmptyKeys.UserInterface.Mvvm;
 using Sandbox.Definitions;
 using Sandbox.Game.World;
+using Sandbox.Graphics;
 using VRage.FileSystem;
 using VRage.Game;
 
@@ -36,6 +38,7 @@ namespace Sandbox
 			MyFileSystem.Init(Path.Combine(AppContext.BaseDirectory, "Content"));
 			MyDefinitionManager.Static.LoadData(MyModContext.BaseGame.ModPathData);
 			MySession.Start();
+			ServiceManager.Instance.AddService<IMyGuiScreenFactoryService>(new MyGuiScreenFactoryService());
 		}
 	}
 }

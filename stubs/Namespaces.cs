@@ -4,7 +4,6 @@ namespace Sandbox.Definitions.Animations { }
 namespace Sandbox.Game.AI.Navigation { }
 namespace Sandbox.Game.Entities.Cube { }
 namespace Sandbox.Game.GameSystems { }
-namespace Sandbox.Game.Gui { }
 namespace Sandbox.Game.GUI { }
 namespace Sandbox.Game.WorldEnvironment { }
 namespace Sandbox.Game.WorldEnvironment.Definitions { }
@@ -23,3 +22,5 @@ namespace VRage.ObjectBuilders.Definitions { }
 namespace VRage.Trace { }
 namespace VRage.Voxels { }
 namespace VRageRender { }
+namespace EmptyKeys.UserInterface.Generated { }
+namespace EmptyKeys.UserInterface.Media.Animation { }
