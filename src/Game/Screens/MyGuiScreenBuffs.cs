@@ -15,7 +15,7 @@ using VRage.Game;
 using VRage.Game.Components;
 using VRage.Game.ModAPI;
 using VRage.Input;
-
+using VRage;
 using VRageMath;
 using Sandbox.ModAPI;
 using VRage.Utils;

@@ -2,6 +2,7 @@ using Sandbox.Definitions;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.World;
 using Sandbox.Graphics.GUI;
+using VRage;
 using VRage.Game;
 using VRage.Game.Entity;
 using VRage.ObjectBuilders;

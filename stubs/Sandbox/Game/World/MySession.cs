@@ -1,5 +1,6 @@
 // Stand-in for the game's session: the loaded world's settings and its local player, as a new world has them.
 using System;
+using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Graphics.GUI;
 using VRage.Game;
@@ -42,5 +43,10 @@ namespace Sandbox.Game.World
 			Static.LocalHumanPlayer = new MyPlayer(new MyIdentity(1, "Player"));
 			Static.LocalHumanPlayer.Character = new MyCharacter();
 		}
+
+		/// <summary>
+		/// The local player controls its character.
+		/// </summary>
+		public IMyControllableEntity ControlledEntity => LocalCharacter;
 	}
 }

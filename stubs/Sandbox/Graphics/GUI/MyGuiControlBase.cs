@@ -24,5 +24,7 @@ namespace Sandbox.Graphics.GUI
 		public bool Enabled { get; set; } = true;
 
 		public object UserData { get; set; }
+
+		public VRage.Utils.MyStringId GamepadHelpTextId { get; set; }
 	}
 }

@@ -64,5 +64,12 @@ namespace Sandbox.Graphics.GUI
 				screen.CloseScreenNow();
 			m_screens.Clear();
 		}
+
+		/// <summary>
+		/// The logo is only drawn; nothing is drawn here.
+		/// </summary>
+		public static void DrawGameLogo(float transitionAlpha, VRageMath.Vector2 position, float scale = 1f)
+		{
+		}
 	}
 }

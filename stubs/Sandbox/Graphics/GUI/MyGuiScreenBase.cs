@@ -73,6 +73,30 @@ namespace Sandbox.Graphics.GUI
 			MyGuiSandbox.RemoveScreen(this);
 			Closed?.Invoke(this, isUnloading);
 		}
+
+		public const string GAMEPAD_HELP_LABEL_NAME = "GamepadHelpLabel";
+
+		public VRage.Utils.MyStringId GamepadHelpTextId { get; set; }
+
+		protected MyGuiControlLabel AddCaption(VRage.Utils.MyStringId textEnum, Vector4? captionTextColor = null, Vector2? captionOffset = null, float captionScale = 0.8f)
+		{
+			return AddCaption(VRage.MyTexts.GetString(textEnum), captionTextColor, captionOffset, captionScale);
+		}
+
+		/// <summary>
+		/// Adds the caption label at the top middle of the screen and returns it.
+		/// </summary>
+		protected MyGuiControlLabel AddCaption(string text, Vector4? captionTextColor = null, Vector2? captionOffset = null, float scale = 0.8f)
+		{
+			var caption = new MyGuiControlLabel(new Vector2(0f, -(m_size?.Y ?? 0f) / 2f + 0.05f) + (captionOffset ?? Vector2.Zero), null, text, captionTextColor, scale, originAlign: VRage.Utils.MyGuiDrawAlignEnum.HORISONTAL_CENTER_AND_VERTICAL_CENTER);
+			Controls.Add(caption);
+			return caption;
+		}
+
+		protected void UpdateGamepadHelp(MyGuiControlLabel label)
+		{
+			label.Text = VRage.MyTexts.GetString(GamepadHelpTextId);
+		}
 	}
 
 	public enum MyGuiScreenState

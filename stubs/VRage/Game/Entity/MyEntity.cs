@@ -1,0 +1,7 @@
+// Stand-in for the engine's entity.
+namespace VRage.Game.Entity
+{
+	public class MyEntity
+	{
+	}
+}
