@@ -14,7 +14,6 @@ namespace VRage.Collections { }
 namespace VRage.Data { }
 namespace VRage.Definitions { }
 namespace VRage.Game.Definitions.Animation { }
-namespace VRage.Game.Entity { }
 namespace VRage.Game.Models { }
 namespace VRage.Game.Voxels { }
 namespace VRage.ModAPI { }
