@@ -4,17 +4,16 @@ namespace Sandbox.Definitions.Animations { }
 namespace Sandbox.Game.AI.Navigation { }
 namespace Sandbox.Game.Entities.Cube { }
 namespace Sandbox.Game.GameSystems { }
-namespace Sandbox.Game.GUI { }
+namespace Sandbox.Game.SessionComponents { }
 namespace Sandbox.Game.WorldEnvironment { }
 namespace Sandbox.Game.WorldEnvironment.Definitions { }
+namespace Sandbox.ModAPI.Ingame.Utilities { }
 namespace Sandbox.ModAPI.Interfaces { }
 namespace VRage.Algorithms { }
 namespace VRage.Collections { }
 namespace VRage.Data { }
 namespace VRage.Definitions { }
-namespace VRage.Game.Components { }
 namespace VRage.Game.Definitions.Animation { }
-namespace VRage.Game.Entity { }
 namespace VRage.Game.Models { }
 namespace VRage.Game.Voxels { }
 namespace VRage.ModAPI { }
@@ -22,5 +21,3 @@ namespace VRage.ObjectBuilders.Definitions { }
 namespace VRage.Trace { }
 namespace VRage.Voxels { }
 namespace VRageRender { }
-namespace EmptyKeys.UserInterface.Generated { }
-namespace EmptyKeys.UserInterface.Media.Animation { }

@@ -21,7 +21,7 @@ namespace Sandbox.Graphics
 	}
 
 	/// <summary>
-	/// The screen of a view model: it becomes the active gameplay screen, initializes the view
+	/// The screen of a view model: it becomes the active gameplay screen (until it closes), initializes the view
 	/// model when opened, updates it every frame and tells it when it closes.
 	/// </summary>
 	public class MyGuiScreenViewModelHost : MyGuiScreenBase
@@ -48,8 +48,6 @@ namespace Sandbox.Graphics
 
 		protected override void OnClosed()
 		{
-			if (MyGuiScreenGamePlay.ActiveGameplayScreen == this)
-				MyGuiScreenGamePlay.ActiveGameplayScreen = null;
 			ViewModel.OnScreenClosed();
 		}
 
