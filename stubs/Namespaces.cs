@@ -15,6 +15,7 @@ namespace VRage.Definitions { }
 namespace VRage.Game.Components { }
 namespace VRage.Game.Definitions.Animation { }
 namespace VRage.Game.Entity { }
+namespace VRage.Game.ModAPI.Ingame { }
 namespace VRage.Game.Models { }
 namespace VRage.Game.Voxels { }
 namespace VRage.ModAPI { }

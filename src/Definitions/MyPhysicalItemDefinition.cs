@@ -14,6 +14,14 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalItemDefinition))]
     public partial class MyPhysicalItemDefinition : MyDefinitionBase
     {
+        public float Volume;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            Volume = ((MyObjectBuilder_PhysicalItemDefinition)builder).Volume;
+        }
+
         /// <summary>
         /// Creates a plain physical item definition, not a subclass, on every activator call.
         /// </summary>

@@ -2,9 +2,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Sandbox.Definitions;
+using Sandbox.Game.World;
 using VRage;
 using VRage.Game;
 using VRage.Game.Entity;
+using VRage.Game.ModAPI;
 
 namespace Sandbox.Game
 {
@@ -67,9 +70,53 @@ namespace Sandbox.Game
 			InventoryContentChanged?.Invoke(this, item, change);
 			RaiseContentsChanged();
 		}
+
+		public MyFixedPoint MaxVolume { get; set; } = MyFixedPoint.MaxValue;
+
+		/// <summary>
+		/// The items' amounts times the volumes that their definitions give.
+		/// </summary>
+		public MyFixedPoint CurrentVolume
+		{
+			get
+			{
+				MyFixedPoint volume = 0;
+				foreach (MyPhysicalInventoryItem item in m_items)
+					volume += GetItemVolume(item.Content.GetId()) * item.Amount;
+				return volume;
+			}
+		}
+
+		public bool IsCharacterOwner => MySession.Static?.LocalCharacter?.GetInventory() == this;
+
+		public bool CanItemsBeAdded(MyFixedPoint amount, MyDefinitionId contentId)
+		{
+			return GetItemVolume(contentId) * amount <= MaxVolume - CurrentVolume;
+		}
+
+		/// <summary>
+		/// Removes the amount (all when none is given) from the stack with the item id.
+		/// </summary>
+		public void RemoveItems(uint itemId, MyFixedPoint? amount = null)
+		{
+			MyPhysicalInventoryItem item = m_items.FirstOrDefault(i => i.ItemId == itemId);
+			if (item == null)
+				return;
+			MyFixedPoint part = MyFixedPoint.Min(item.Amount, amount ?? item.Amount);
+			item.Amount -= part;
+			if (item.Amount <= 0)
+				m_items.Remove(item);
+			OnContentChanged(item, -part);
+		}
+
+		private static MyFixedPoint GetItemVolume(MyDefinitionId contentId)
+		{
+			MyPhysicalItemDefinition definition = MyDefinitionManager.Static.GetDefinition<MyPhysicalItemDefinition>(contentId);
+			return definition == null ? 0 : (MyFixedPoint)definition.Volume;
+		}
 	}
 
-	public class MyPhysicalInventoryItem
+	public class MyPhysicalInventoryItem : IMyInventoryItem
 	{
 		public MyFixedPoint Amount;
 		public MyObjectBuilder_PhysicalObject Content;
@@ -86,5 +133,9 @@ namespace Sandbox.Game
 		{
 			return Content.GetId();
 		}
+
+		uint IMyInventoryItem.ItemId => ItemId;
+
+		MyObjectBuilder_PhysicalObject IMyInventoryItem.Content => Content;
 	}
 }

@@ -265,7 +265,10 @@ namespace VRage.Game
 
 	public class MyObjectBuilder_PathRecorderBlockDefinition : MyObjectBuilder_FunctionalBlockDefinition { }
 
-	public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase { }
+	public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase
+	{
+		public float Volume;
+	}
 
 	public class MyObjectBuilder_PhysicalMaterialDefinition : MyObjectBuilder_DefinitionBase { }
 

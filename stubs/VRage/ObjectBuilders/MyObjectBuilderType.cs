@@ -59,5 +59,9 @@ namespace VRage.ObjectBuilders
 			result = new MyObjectBuilderType(type);
 			return type != null;
 		}
+
+		public static bool operator ==(MyObjectBuilderType a, Type b) => a.m_type == b;
+
+		public static bool operator !=(MyObjectBuilderType a, Type b) => a.m_type != b;
 	}
 }

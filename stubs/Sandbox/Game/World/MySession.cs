@@ -42,5 +42,10 @@ namespace Sandbox.Game.World
 			Static.LocalHumanPlayer = new MyPlayer(new MyIdentity(1, "Player"));
 			Static.LocalHumanPlayer.Character = new MyCharacter();
 		}
+
+		/// <summary>
+		/// A new world is in survival; the world's game mode sets it.
+		/// </summary>
+		public bool CreativeMode { get; set; }
 	}
 }
