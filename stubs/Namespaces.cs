@@ -14,6 +14,7 @@ namespace VRage.Collections { }
 namespace VRage.Data { }
 namespace VRage.Definitions { }
 namespace VRage.Game.Definitions.Animation { }
+namespace VRage.Game.ModAPI.Ingame { }
 namespace VRage.Game.Models { }
 namespace VRage.Game.Voxels { }
 namespace VRage.ModAPI { }

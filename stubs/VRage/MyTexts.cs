@@ -1,4 +1,4 @@
-// Stand-in for the engine's localized text table: no table ships, so an id's text is its name.
+// Stand-in for the engine's localized text table: no table ships, so an id's text is its own name.
 using System.Text;
 using VRage.Utils;
 
@@ -6,14 +6,19 @@ namespace VRage
 {
 	public static class MyTexts
 	{
-		public static StringBuilder Get(MyStringId id)
-		{
-			return new StringBuilder(id.String);
-		}
-
 		public static string GetString(MyStringId id)
 		{
 			return id.String;
+		}
+
+		public static StringBuilder Get(MyStringId id)
+		{
+			return new StringBuilder(GetString(id));
+		}
+
+		public static StringBuilder AppendFormat(StringBuilder stringBuilder, MyStringId textEnum, object arg0)
+		{
+			return stringBuilder.AppendFormat(GetString(textEnum), arg0);
 		}
 	}
 }

@@ -48,5 +48,10 @@ namespace Sandbox.Game.World
 		/// The local player controls its character.
 		/// </summary>
 		public IMyControllableEntity ControlledEntity => LocalCharacter;
+
+		/// <summary>
+		/// A new world is in survival; the world's game mode sets it.
+		/// </summary>
+		public bool CreativeMode { get; set; }
 	}
 }
