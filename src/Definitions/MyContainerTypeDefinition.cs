@@ -1,5 +1,7 @@
 namespace Sandbox.Definitions
 {
+    using System.Linq;
+    using VRage;
     using VRage.Game;
     using VRage.Game.Definitions;
     using VRage.Network;
@@ -24,6 +26,27 @@ namespace Sandbox.Definitions
             {
                 return new MyContainerTypeDefinition();
             }
+        }
+
+        public struct ContainerTypeItem
+        {
+            public MyFixedPoint AmountMin;
+            public MyFixedPoint AmountMax;
+            public MyDefinitionId DefinitionId;
+        }
+
+        public ContainerTypeItem[] Items;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            var ob = (MyObjectBuilder_ContainerTypeDefinition)builder;
+            Items = (ob.Items ?? new MyObjectBuilder_ContainerTypeDefinition.ContainerTypeItem[0]).Select(item => new ContainerTypeItem
+            {
+                AmountMin = (MyFixedPoint)item.AmountMin,
+                AmountMax = (MyFixedPoint)item.AmountMax,
+                DefinitionId = item.Id
+            }).ToArray();
         }
     }
 }

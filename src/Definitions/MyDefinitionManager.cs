@@ -119,5 +119,21 @@ namespace Sandbox.Definitions
 		{
 			return m_definitions.Values.OfType<T>();
 		}
+
+		/// <summary>
+		/// The loaded definition of the type with the subtype, whatever its type id.
+		/// </summary>
+		public T GetDefinition<T>(string subtypeName) where T : MyDefinitionBase
+		{
+			return m_definitions.Values.OfType<T>().FirstOrDefault(d => d.Id.SubtypeName == subtypeName);
+		}
+
+		/// <summary>
+		/// The loot bag definition whose subtype is the name of the grid size.
+		/// </summary>
+		public MyLootBagDefinition GetLootBagDefinition(MyCubeSize size)
+		{
+			return GetDefinition<MyLootBagDefinition>(new MyDefinitionId(typeof(MyObjectBuilder_LootBagDefinition), size.ToString()));
+		}
 	}
 }

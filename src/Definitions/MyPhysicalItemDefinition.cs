@@ -29,5 +29,13 @@ namespace Sandbox.Definitions
                 return new MyPhysicalItemDefinition();
             }
         }
+
+        public float Volume;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            Volume = ((MyObjectBuilder_PhysicalItemDefinition)builder).Volume;
+        }
     }
 }

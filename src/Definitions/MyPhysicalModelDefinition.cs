@@ -39,5 +39,13 @@ namespace Sandbox.Definitions
                 return new MyPhysicalModelDefinition();
             }
         }
+
+        public string Model;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            Model = ((MyObjectBuilder_PhysicalModelDefinition)builder).Model;
+        }
     }
 }

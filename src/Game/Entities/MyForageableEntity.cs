@@ -135,7 +135,7 @@ namespace Sandbox.Game.Entities
             {
                 if (collectorEntity is MyCubeBlock collector)
                 {
-                    var playerId = MySession.Static.Players.TryGetSteamId((collectorEntity as MyCubeBlock).OwnerId);
+                    var playerId = MySession.Static.Players.TryGetClientId((collectorEntity as MyCubeBlock).OwnerId);
 
                     ReportForagedByCollectorAmount(playerId, numberOfSpawnedItems);
                 }                

@@ -43,7 +43,7 @@ namespace Sandbox.Game.Replication
 		}
 		protected override void OnLoad(VRage.Library.Collections.BitStream stream, Action<MyForageableEntity> loadingDoneHandler)
 		{
-			VRage.ObjectBuilders.MyObjectBuilder_EntityBase objectBuilder = VRage.Serialization.MySerializer.CreateAndRead<VRage.ObjectBuilders.MyObjectBuilder_EntityBase>(stream, VRage.ObjectBuilders.Private.MyObjectBuilderSerializerKeen.Dynamic);
+			VRage.ObjectBuilders.MyObjectBuilder_EntityBase objectBuilder = VRage.Serialization.MySerializer.CreateAndRead<VRage.ObjectBuilders.MyObjectBuilder_EntityBase>(stream, VRage.ObjectBuilders.Private.MyObjectBuilderSerializer.Dynamic);
 			MyForageableEntity entity;
 			// An entity that already exists locally is reused and removed from the proxy's
 			// dictionary, so the proxy no longer tracks it.

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Sandbox.Definitions;
 using VRage;
 using VRage.Game;
 using VRage.Game.Entity;
@@ -66,6 +67,61 @@ namespace Sandbox.Game
 		{
 			InventoryContentChanged?.Invoke(this, item, change);
 			RaiseContentsChanged();
+		}
+
+		public MyFixedPoint MaxVolume = MyFixedPoint.MaxValue;
+
+		public bool RemoveEntityOnEmpty { get; set; }
+
+		/// <summary>
+		/// The items' amounts times the volume that their physical item definitions give one unit.
+		/// </summary>
+		public MyFixedPoint CurrentVolume
+		{
+			get
+			{
+				MyFixedPoint volume = 0;
+				foreach (MyPhysicalInventoryItem item in m_items)
+					volume += item.Amount * GetUnitVolume(item.Content.GetId());
+				return volume;
+			}
+		}
+
+		public int GetItemsCount()
+		{
+			return m_items.Count;
+		}
+
+		/// <summary>
+		/// Moves each item, or the whole units of it that fit into the destination's free volume; true when
+		/// everything moved.
+		/// </summary>
+		public static bool TryTransferAll(MyInventory source, MyInventory destination)
+		{
+			bool all = true;
+			foreach (MyPhysicalInventoryItem item in source.m_items.ToList())
+			{
+				MyDefinitionId id = item.Content.GetId();
+				MyFixedPoint amount = item.Amount;
+				MyFixedPoint unitVolume = GetUnitVolume(id);
+				MyFixedPoint free = destination.MaxVolume - destination.CurrentVolume;
+				if (amount * unitVolume > free)
+				{
+					amount = (int)Math.Floor((double)free / (double)unitVolume);
+					all = false;
+				}
+				if (amount <= 0)
+					continue;
+				source.RemoveItemsOfType(amount, id);
+				destination.AddItems(amount, item.Content);
+			}
+			return all;
+		}
+
+		private static MyFixedPoint GetUnitVolume(MyDefinitionId id)
+		{
+			MyPhysicalItemDefinition definition = MyDefinitionManager.Static.GetDefinition<MyPhysicalItemDefinition>(id);
+			return definition == null ? 0 : (MyFixedPoint)definition.Volume;
 		}
 	}
 

@@ -6,4 +6,8 @@ namespace VRage.Game
 	public class MyObjectBuilder_PhysicalObject : MyObjectBuilder_Base
 	{
 	}
+
+	public class MyObjectBuilder_ConsumableItem : MyObjectBuilder_PhysicalObject
+	{
+	}
 }

@@ -62,7 +62,18 @@ namespace VRage.Game
 
 	public class MyObjectBuilder_ConsumableItemDefinition : MyObjectBuilder_UsableItemDefinition { }
 
-	public class MyObjectBuilder_ContainerTypeDefinition : MyObjectBuilder_DefinitionBase { }
+	public class MyObjectBuilder_ContainerTypeDefinition : MyObjectBuilder_DefinitionBase
+	{
+		[System.Xml.Serialization.XmlArrayItem("Item")]
+		public ContainerTypeItem[] Items;
+
+		public class ContainerTypeItem
+		{
+			public SerializableDefinitionId Id;
+			public float AmountMin;
+			public float AmountMax;
+		}
+	}
 
 	public class MyObjectBuilder_ContractTypeDefinition : MyObjectBuilder_DefinitionBase { }
 
@@ -229,6 +240,12 @@ namespace VRage.Game
 
 	public class MyObjectBuilder_LightingBlockDefinition : MyObjectBuilder_FunctionalBlockDefinition { }
 
+	public class MyObjectBuilder_LootBagDefinition : MyObjectBuilder_DefinitionBase
+	{
+		public SerializableDefinitionId ContainerDefinition;
+		public float Health;
+	}
+
 	public class MyObjectBuilder_MainMenuInventorySceneDefinition : MyObjectBuilder_DefinitionBase { }
 
 	public class MyObjectBuilder_MechanicalConnectionBlockBaseDefinition : MyObjectBuilder_FunctionalBlockDefinition { }
@@ -265,13 +282,19 @@ namespace VRage.Game
 
 	public class MyObjectBuilder_PathRecorderBlockDefinition : MyObjectBuilder_FunctionalBlockDefinition { }
 
-	public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase { }
+	public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase
+	{
+		public float Volume;
+	}
 
 	public class MyObjectBuilder_PhysicalMaterialDefinition : MyObjectBuilder_DefinitionBase { }
 
 	public class MyObjectBuilder_PhysicalModelCollectionDefinition : MyObjectBuilder_DefinitionBase { }
 
-	public class MyObjectBuilder_PhysicalModelDefinition : MyObjectBuilder_DefinitionBase { }
+	public class MyObjectBuilder_PhysicalModelDefinition : MyObjectBuilder_DefinitionBase
+	{
+		public string Model;
+	}
 
 	public class MyObjectBuilder_PirateAntennaDefinition : MyObjectBuilder_DefinitionBase { }
 

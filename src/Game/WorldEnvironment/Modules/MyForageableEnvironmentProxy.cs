@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Threading.Tasks;
 using Sandbox.Definitions;
 using Sandbox.Game.Entities;
 using Sandbox.Game.WorldEnvironment.Definitions;

@@ -1,6 +1,9 @@
-// Stand-in for the game's session: the loaded world's settings and its local player, as a new world has them.
+// Stand-in for the game's session: the loaded world's settings, its players and local player, as a new world has them.
 using System;
+using System.Collections.Generic;
+using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
+using Sandbox.Game.Multiplayer;
 using Sandbox.Graphics.GUI;
 using VRage.Game;
 
@@ -41,6 +44,19 @@ namespace Sandbox.Game.World
 			Static = new MySession();
 			Static.LocalHumanPlayer = new MyPlayer(new MyIdentity(1, "Player"));
 			Static.LocalHumanPlayer.Character = new MyCharacter();
+			Static.Players.AddPlayer(Sync.MyId, Static.LocalHumanPlayer);
+			MyEntities.UnloadData();
 		}
+
+		public MyPlayerCollection Players { get; } = new MyPlayerCollection();
+
+		/// <summary>
+		/// How many item stacks each client has foraged by hand, and through its collector blocks.
+		/// </summary>
+		public Dictionary<ulong, int> NumberForagedItems { get; } = new Dictionary<ulong, int>();
+
+		public Dictionary<ulong, int> NumberCollectorForagedItems { get; } = new Dictionary<ulong, int>();
+
+		public IMyControllableEntity ControlledEntity => LocalCharacter;
 	}
 }

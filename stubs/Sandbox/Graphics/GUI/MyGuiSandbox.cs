@@ -64,5 +64,13 @@ namespace Sandbox.Graphics.GUI
 				screen.CloseScreenNow();
 			m_screens.Clear();
 		}
+
+		/// <summary>
+		/// No key table ships: a control's key name is the control's name.
+		/// </summary>
+		public static string GetKeyName(MyStringId control)
+		{
+			return control.ToString();
+		}
 	}
 }

@@ -1,9 +1,10 @@
-// Stand-in for the engine's inventory base: the change event that inventories raise.
+// Stand-in for the engine's inventory base: an entity component that raises the change event of inventories.
 using System;
+using VRage.Game.Components;
 
 namespace VRage.Game.Entity
 {
-	public abstract class MyInventoryBase
+	public abstract class MyInventoryBase : MyEntityComponentBase
 	{
 		public event Action<MyInventoryBase> ContentsChanged;
 

@@ -1,9 +1,12 @@
 // Stand-in for the game's character entity: what the character carries and does, as the world sets it.
+using Sandbox.Engine.Utils;
 using Sandbox.Game;
+using VRage.Game.Entity;
+using VRage.Utils;
 
 namespace Sandbox.Game.Entities.Character
 {
-	public class MyCharacter
+	public class MyCharacter : MyEntity, IMyControllableEntity
 	{
 		private readonly MyInventory m_inventory = new MyInventory();
 
@@ -11,5 +14,7 @@ namespace Sandbox.Game.Entities.Character
 		{
 			return index == 0 ? m_inventory : null;
 		}
+
+		public MyStringId ControlContext => MySpaceBindingCreator.CX_CHARACTER;
 	}
 }

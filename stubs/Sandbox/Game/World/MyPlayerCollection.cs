@@ -1,0 +1,32 @@
+// Stand-in for the game's player list: the players by the id of their client.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Sandbox.Game.World
+{
+	public class MyPlayerCollection
+	{
+		private readonly Dictionary<ulong, MyPlayer> m_players = new Dictionary<ulong, MyPlayer>();
+
+		public void AddPlayer(ulong clientId, MyPlayer player)
+		{
+			m_players[clientId] = player;
+		}
+
+		public long TryGetIdentityId(ulong clientId)
+		{
+			MyPlayer player;
+			return m_players.TryGetValue(clientId, out player) ? player.Identity.IdentityId : 0;
+		}
+
+		public MyPlayer TryGetPlayer(long identityId)
+		{
+			return m_players.Values.FirstOrDefault(p => p.Identity.IdentityId == identityId);
+		}
+
+		public ulong TryGetClientId(long identityId)
+		{
+			return m_players.FirstOrDefault(p => p.Value.Identity.IdentityId == identityId).Key;
+		}
+	}
+}
