@@ -1,20 +1,10 @@
-// Stand-in for the engine's particle effects: an effect keeps its name, matrix and scale; none is drawn.
+// Stand-in for the engine's particle effects: an effect keeps its scale; none is drawn.
 using VRageMath;
 
 namespace VRage.Game
 {
 	public class MyParticleEffect
 	{
-		public MyParticleEffect(string name, MatrixD worldMatrix)
-		{
-			Name = name;
-			WorldMatrix = worldMatrix;
-		}
-
-		public string Name { get; }
-
-		public MatrixD WorldMatrix { get; }
-
 		public float UserScale { get; set; } = 1f;
 	}
 
@@ -25,7 +15,7 @@ namespace VRage.Game
 		/// </summary>
 		public static bool TryCreateParticleEffect(string effectName, ref MatrixD effectMatrix, ref Vector3D worldPosition, uint parentId, out MyParticleEffect effect)
 		{
-			effect = string.IsNullOrEmpty(effectName) ? null : new MyParticleEffect(effectName, effectMatrix);
+			effect = string.IsNullOrEmpty(effectName) ? null : new MyParticleEffect();
 			return effect != null;
 		}
 	}

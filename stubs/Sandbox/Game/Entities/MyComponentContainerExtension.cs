@@ -3,7 +3,6 @@
 using Sandbox.Game.EntityComponents;
 using VRage.Game;
 using VRage.Game.Components;
-using VRage.Game.Components.Interfaces;
 using VRage.Game.Entity;
 using VRage.ObjectBuilders;
 using VRage.Utils;
@@ -15,7 +14,7 @@ namespace Sandbox.Game.Entities
 		public static void InitComponents(this MyEntityComponentContainer container, MyObjectBuilderType type, MyStringHash subtypeName)
 		{
 			container.Add<MyInventoryBase>(new MyInventory());
-			container.Add<MyEntityComponentBase>(new MyRandomCargoEntityComponent(new MyDefinitionId(type, subtypeName)));
+			container.Add(new MyRandomCargoEntityComponent(new MyDefinitionId(type, subtypeName)));
 		}
 	}
 }

@@ -52,8 +52,6 @@ namespace VRage.Game.Entity
 
 		public MyPhysicsComponentBase Physics { get; set; }
 
-		public MyModel Model { get; private set; }
-
 		public MyModel ModelCollision { get; private set; }
 
 		public MatrixD WorldMatrix
@@ -65,8 +63,6 @@ namespace VRage.Game.Entity
 		public bool InScene { get; private set; }
 
 		public bool MarkedForClose { get; private set; }
-
-		public bool Closed { get; private set; }
 
 		/// <summary>
 		/// Takes the builder's id; without one the entity keeps its id or gets a new one.
@@ -91,9 +87,11 @@ namespace VRage.Game.Entity
 			return builder;
 		}
 
+		/// <summary>
+		/// Nothing is drawn: only the collision model is kept.
+		/// </summary>
 		public void RefreshModels(string model, string modelCollision)
 		{
-			Model = MyModels.GetModelOnlyData(model);
 			ModelCollision = MyModels.GetModelOnlyData(modelCollision);
 		}
 
@@ -113,7 +111,6 @@ namespace VRage.Game.Entity
 			InScene = false;
 			if (m_entityId != 0)
 				MyEntityIdentifier.RemoveEntity(m_entityId, this);
-			Closed = true;
 		}
 	}
 }
