@@ -1,4 +1,4 @@
-// Stand-in for the game's session: the loaded world's settings, its players and local player, as a new world has them.
+// Stand-in for the game's session: the loaded world's settings and its local player, as a new world has them.
 using System;
 using System.Collections.Generic;
 using Sandbox.Game.Entities;
