@@ -109,6 +109,39 @@ namespace Sandbox.Game
 			OnContentChanged(item, -part);
 		}
 
+		public bool RemoveEntityOnEmpty { get; set; }
+
+		public int GetItemsCount()
+		{
+			return m_items.Count;
+		}
+
+		/// <summary>
+		/// Moves each item, or the whole units of it that fit into the destination's free volume; true when
+		/// everything moved.
+		/// </summary>
+		public static bool TryTransferAll(MyInventory source, MyInventory destination)
+		{
+			bool all = true;
+			foreach (MyPhysicalInventoryItem item in source.m_items.ToList())
+			{
+				MyDefinitionId id = item.Content.GetId();
+				MyFixedPoint amount = item.Amount;
+				MyFixedPoint unitVolume = GetItemVolume(id);
+				MyFixedPoint free = destination.MaxVolume - destination.CurrentVolume;
+				if (amount * unitVolume > free)
+				{
+					amount = (int)Math.Floor((double)free / (double)unitVolume);
+					all = false;
+				}
+				if (amount <= 0)
+					continue;
+				source.RemoveItemsOfType(amount, id);
+				destination.AddItems(amount, item.Content);
+			}
+			return all;
+		}
+
 		private static MyFixedPoint GetItemVolume(MyDefinitionId contentId)
 		{
 			MyPhysicalItemDefinition definition = MyDefinitionManager.Static.GetDefinition<MyPhysicalItemDefinition>(contentId);

@@ -1,4 +1,5 @@
-// Stand-in for the engine's gamepad control contexts: a control counts as pressed while the caller holds it.
+// Stand-in for the engine's gamepad control contexts: a control counts as pressed while the caller holds it; no
+// binding table ships, so a control's code is its name.
 using System.Collections.Generic;
 using VRage.Utils;
 
@@ -21,6 +22,11 @@ namespace VRage.Input
 				m_pressedControls.Add((context, stringId));
 			else
 				m_pressedControls.Remove((context, stringId));
+		}
+
+		public static string GetCodeForControl(MyStringId context, MyStringId control)
+		{
+			return control.ToString();
 		}
 	}
 }

@@ -4,6 +4,4 @@ using VRage.Game;
 namespace Sandbox.Common.ObjectBuilders
 {
 	public class MyObjectBuilder_SeedItem : MyObjectBuilder_PhysicalObject { }
-
-	public class MyObjectBuilder_ConsumableItem : MyObjectBuilder_PhysicalObject { }
 }

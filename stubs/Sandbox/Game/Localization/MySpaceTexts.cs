@@ -1,4 +1,5 @@
 // Stand-in for the game's text ids: each id is its own name.
+// Stand-in for the game's text ids: each the id of its own name.
 using VRage.Utils;
 
 namespace Sandbox.Game.Localization
@@ -18,6 +19,7 @@ namespace Sandbox.Game.Localization
 		public static readonly MyStringId MessageBox_Text_PlantDeadWarning = MyStringId.GetOrCompute("MessageBox_Text_PlantDeadWarning");
 		public static readonly MyStringId MessageBox_Text_SeedNotAllowedWarning = MyStringId.GetOrCompute("MessageBox_Text_SeedNotAllowedWarning");
 		public static readonly MyStringId MessageBox_Text_UnableToHarvest = MyStringId.GetOrCompute("MessageBox_Text_UnableToHarvest");
+		public static readonly MyStringId NotificationHint_ForageableObject = MyStringId.GetOrCompute("NotificationHint_ForageableObject");
 		public static readonly MyStringId PlantManagement_Help_Harvest = MyStringId.GetOrCompute("PlantManagement_Help_Harvest");
 		public static readonly MyStringId PlantManagement_Help_Plant = MyStringId.GetOrCompute("PlantManagement_Help_Plant");
 		public static readonly MyStringId PlantManagement_Help_Refresh = MyStringId.GetOrCompute("PlantManagement_Help_Refresh");

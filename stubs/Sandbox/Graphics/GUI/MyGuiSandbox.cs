@@ -71,5 +71,13 @@ namespace Sandbox.Graphics.GUI
 		public static void DrawGameLogo(float transitionAlpha, VRageMath.Vector2 position, float scale = 1f)
 		{
 		}
+
+		/// <summary>
+		/// No key table ships: a control's key name is the control's name.
+		/// </summary>
+		public static string GetKeyName(MyStringId control)
+		{
+			return control.ToString();
+		}
 	}
 }

@@ -1,13 +1,14 @@
 // Stand-in for the game's character entity: what the character carries and does, as the world sets it.
+using Sandbox.Engine.Utils;
 using Sandbox.Game;
 using Sandbox.Game.Entities.Character.Components;
 using VRage.Game;
-using VRage.Game.Components;
 using VRage.Game.Entity;
+using VRage.Utils;
 
 namespace Sandbox.Game.Entities.Character
 {
-	public class MyCharacter : IMyControllableEntity
+	public class MyCharacter : MyEntity, IMyControllableEntity
 	{
 		private readonly MyInventory m_inventory = new MyInventory();
 
@@ -15,8 +16,6 @@ namespace Sandbox.Game.Entities.Character
 		{
 			return index == 0 ? m_inventory : null;
 		}
-
-		public MyEntityComponentContainer Components { get; } = new MyEntityComponentContainer();
 
 		public MyCharacterStatComponent StatComp { get; set; } = new MyCharacterStatComponent();
 
@@ -29,5 +28,7 @@ namespace Sandbox.Game.Entities.Character
 		public MyEntity UsingEntity { get; set; }
 
 		public MyDefinitionId? EquippedSeedItemId { get; set; }
+
+		public MyStringId ControlContext => MySpaceBindingCreator.CX_CHARACTER;
 	}
 }
