@@ -3,5 +3,16 @@ namespace VRage.Game
 {
 	public class MyObjectBuilder_SessionSettings
 	{
+		public int GridStorageMaxPerPlayer = 10;
+
+		public float GridStorageRetrievalTimeMultiplier = 1f;
+
+		public int GridStorageQueueLimit = 1;
+
+		public float GridStorageExpediteFactor = 0.5f;
+
+		public MyBlockLimitsEnabledEnum BlockLimitsEnabled = MyBlockLimitsEnabledEnum.NONE;
+
+		public int TotalPCU = 100000;
 	}
 }

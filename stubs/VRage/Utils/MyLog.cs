@@ -31,6 +31,11 @@ namespace VRage.Utils
 		{
 			WriteLine(message);
 		}
+
+		public void WriteToLogAndAssert(string message)
+		{
+			WriteLine(message);
+		}
 	}
 
 	public enum MyLogSeverity

@@ -28,5 +28,16 @@ namespace Sandbox.Game.World
 		public long IdentityId { get; }
 
 		public string DisplayName { get; set; }
+
+		public string DisplayPlatformName => DisplayName;
+
+		public MyBlockLimits BlockLimits { get; } = new MyBlockLimits();
+
+		public long Balance { get; set; }
+
+		public int GetMaxPCU()
+		{
+			return MySession.Static.TotalPCU;
+		}
 	}
 }

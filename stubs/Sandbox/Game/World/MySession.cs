@@ -1,5 +1,6 @@
 // Stand-in for the game's session: the loaded world's settings and its local player, as a new world has them.
 using System;
+using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Graphics.GUI;
 using VRage.Game;
@@ -28,6 +29,7 @@ namespace Sandbox.Game.World
 		{
 			GameplayFrameCounter++;
 			ElapsedGameTime += TimeSpan.FromSeconds(1.0 / 60);
+			OnUpdate?.Invoke();
 			MyGuiSandbox.HandleInput();
 			MyGuiSandbox.Update();
 		}
@@ -41,6 +43,31 @@ namespace Sandbox.Game.World
 			Static = new MySession();
 			Static.LocalHumanPlayer = new MyPlayer(new MyIdentity(1, "Player"));
 			Static.LocalHumanPlayer.Character = new MyCharacter();
+			Static.Players.AddIdentity(Static.LocalHumanPlayer.Identity);
+			MyEntities.UnloadData();
+		}
+
+		/// <summary>
+		/// Raised each frame after game time advances, for the game systems that run on their own.
+		/// </summary>
+		public event Action OnUpdate;
+
+		public MyPlayerCollection Players { get; } = new MyPlayerCollection();
+
+		public long LocalPlayerId => LocalHumanPlayer.Identity.IdentityId;
+
+		public MyBlockLimitsEnabledEnum BlockLimitsEnabled => Settings.BlockLimitsEnabled;
+
+		public int TotalPCU => Settings.TotalPCU;
+
+		public enum LimitResult
+		{
+			Passed,
+			MaxGridSize,
+			NoFaction,
+			BlockTypeLimit,
+			MaxBlocksPerPlayer,
+			PCU
 		}
 	}
 }
