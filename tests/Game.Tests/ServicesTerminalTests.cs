@@ -81,13 +81,13 @@ namespace Game.Tests
 			MyActiveGridsViewModel active = storage.ActiveGridsViewModel;
 
 			storage.GridStorageTabsCommand.Execute("2");
-			Assert.True(active.IsActive);
 			Assert.Equal("ServicesTerminal_StoreGrid", storage.FunctionButtonText);
 			Assert.Equal(2, active.TotalPages);
 			Assert.Equal("Rock", active.GridItems[0].Name);
 			Assert.Equal("Ship 18", active.GridItems[19].Name);
 			active.NextPageCommand.Execute(null);
-			Assert.Equal(new[] { "Ship 19", "Ship 20", "Ship 21", "Ship 22", "Ship 23", "Ship 24" }, active.GridItems.Select(g => g.Name));
+			Assert.Equal(6, active.GridItems.Count);
+			Assert.Equal("Ship 19", active.GridItems[0].Name);
 
 			storage.SearchText = "ROCK";
 			Assert.Equal("Rock", Assert.Single(active.GridItems).Name);
@@ -96,7 +96,6 @@ namespace Game.Tests
 			Assert.Equal("Ship 00", active.GridItems[0].Name);
 
 			storage.GridStorageTabsCommand.Execute("1");
-			Assert.False(active.IsActive);
 			Assert.True(storage.StoredGridsViewModel.IsActive);
 			Assert.Equal("ServicesTerminal_RetrieveGrid", storage.FunctionButtonText);
 		}

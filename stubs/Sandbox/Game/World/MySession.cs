@@ -22,8 +22,8 @@ namespace Sandbox.Game.World
 		public int GameplayFrameCounter { get; private set; }
 
 		/// <summary>
-		/// One game frame: game time advances a sixtieth of a second, then the open screens take
-		/// the input and update.
+		/// One game frame: game time advances a sixtieth of a second, the game systems that run on
+		/// their own update, then the open screens take the input and update.
 		/// </summary>
 		public void Update()
 		{
@@ -66,8 +66,7 @@ namespace Sandbox.Game.World
 			MaxGridSize,
 			NoFaction,
 			BlockTypeLimit,
-			MaxBlocksPerPlayer,
-			PCU
+			MaxBlocksPerPlayer
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace VRage.Game.Entity
 	{
 		private static long m_lastEntityId;
 
-		public long EntityId { get; set; } = ++m_lastEntityId;
+		public long EntityId { get; } = ++m_lastEntityId;
 
 		public string DisplayName { get; set; }
 
