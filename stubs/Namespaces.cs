@@ -1,8 +1,12 @@
 // Stand-in namespaces of the engine and the game that the files import but from which they call nothing yet.
 namespace Sandbox.Definitions.Animations { }
+namespace Sandbox.Engine.Utils { }
 namespace Sandbox.Game.AI.Navigation { }
 namespace Sandbox.Game.GameSystems { }
 namespace Sandbox.Game.SessionComponents { }
+namespace Sandbox.Game.GUI { }
+namespace Sandbox.Game.Screens.Models.HUD { }
+namespace Sandbox.Game.Weapons { }
 namespace Sandbox.Game.WorldEnvironment { }
 namespace Sandbox.Game.WorldEnvironment.Definitions { }
 namespace Sandbox.ModAPI.Ingame.Utilities { }
@@ -11,6 +15,7 @@ namespace Sandbox.Game.GUI { }
 namespace Sandbox.Game.WorldEnvironment.ObjectBuilders { }
 namespace Sandbox.ModAPI.Interfaces { }
 namespace VRage.Algorithms { }
+namespace VRage.Audio { }
 namespace VRage.Collections { }
 namespace VRage.Data { }
 namespace VRage.Dedicated { }
@@ -21,6 +26,13 @@ namespace VRage.Game.Models { }
 namespace VRage.Game.ModAPI.Interfaces { }
 namespace VRage.Game.Voxels { }
 namespace VRage.Library.Utils { }
+namespace VRage.Game.ObjectBuilders.ComponentSystem { }
+namespace VRage.Game.ObjectBuilders.VisualScripting { }
+namespace VRage.Library.Algorithms { }
+namespace VRage.ModAPI { }
 namespace VRage.ObjectBuilders.Definitions { }
+namespace VRage.Serialization { }
 namespace VRage.Trace { }
 namespace VRage.Voxels { }
+namespace EmptyKeys.UserInterface.Generated { }
+namespace EmptyKeys.UserInterface.Media.Animation { }

@@ -6,5 +6,7 @@ namespace VRage.Input
 	public static class MyControlsGUI
 	{
 		public static readonly MyStringId BUTTON_X = MyStringId.GetOrCompute("BUTTON_X");
+		public static readonly MyStringId SCROLL_LEFT = MyStringId.GetOrCompute("SCROLL_LEFT");
+		public static readonly MyStringId SCROLL_RIGHT = MyStringId.GetOrCompute("SCROLL_RIGHT");
 	}
 }

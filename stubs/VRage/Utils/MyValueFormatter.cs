@@ -1,5 +1,6 @@
-// Stand-in for the engine's number formatter for display.
+// Stand-in for the engine's number and time formatter for display.
 using System.Globalization;
+using System.Text;
 
 namespace VRage.Utils
 {
@@ -10,6 +11,14 @@ namespace VRage.Utils
 			NumberFormatInfo format = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
 			format.NumberGroupSeparator = groupSeparator;
 			return num.ToString("N" + decimalDigits, format);
+		}
+
+		/// <summary>
+		/// Appends whole seconds as minutes and seconds, "m:ss".
+		/// </summary>
+		public static void AppendTimeExactMinSec(int seconds, StringBuilder output)
+		{
+			output.Append(seconds / 60).Append(':').Append((seconds % 60).ToString("00"));
 		}
 	}
 }

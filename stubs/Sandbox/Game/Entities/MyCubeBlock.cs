@@ -1,4 +1,4 @@
-// Stand-in for the game's block: an entity with an owner.
+// Stand-in for the game's block: an entity with an owner, on a grid.
 using VRage.Game.Entity;
 
 namespace Sandbox.Game.Entities
@@ -6,5 +6,9 @@ namespace Sandbox.Game.Entities
 	public class MyCubeBlock : MyEntity
 	{
 		public long OwnerId { get; set; }
+
+		public MyCubeGrid CubeGrid { get; set; }
+
+		public string DisplayNameText => DisplayName;
 	}
 }

@@ -1,6 +1,7 @@
 // Stand-in for the game's entity list and entity factory: entities added to the world by id, created from their
 // object builders through the classes registered for them.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using VRage;
@@ -8,11 +9,14 @@ using VRage.Game;
 using VRage.Game.Entity;
 using VRage.ModAPI;
 using VRage.ObjectBuilders;
+using VRageMath;
 
 namespace Sandbox.Game.Entities
 {
 	public static class MyEntities
 	{
+		private static readonly HashSet<MyEntity> m_entities = new HashSet<MyEntity>();
+
 		public static event Action<MyEntity> OnEntityCreate;
 
 		public static void Add(MyEntity entity, bool insertIntoScene = true)
@@ -20,6 +24,7 @@ namespace Sandbox.Game.Entities
 			if (entity.EntityId == 0)
 				entity.EntityId = MyEntityIdentifier.AllocateId();
 			MyEntityIdentifier.AddEntityWithId(entity);
+			m_entities.Add(entity);
 			if (insertIntoScene)
 				entity.OnAddedToScene(null);
 		}
@@ -34,6 +39,12 @@ namespace Sandbox.Game.Entities
 			IMyEntity entity;
 			MyEntityIdentifier.TryGetEntity(entityId, out entity);
 			return entity as MyEntity;
+		}
+
+		public static bool TryGetEntityById(long entityId, out MyEntity entity)
+		{
+			entity = GetEntityById(entityId);
+			return entity != null;
 		}
 
 		public static bool TryGetEntityById<T>(long entityId, out T entity) where T : MyEntity
@@ -70,11 +81,25 @@ namespace Sandbox.Game.Entities
 			return entity;
 		}
 
+		public static bool Remove(MyEntity entity)
+		{
+			MyEntityIdentifier.RemoveEntity(entity.EntityId, entity);
+			return m_entities.Remove(entity);
+		}
+
+		public static List<MyEntity> GetEntitiesInSphere(ref BoundingSphereD sphere)
+		{
+			Vector3D center = sphere.Center;
+			double radius = sphere.Radius;
+			return m_entities.Where(e => !e.MarkedForClose && Vector3D.Distance(e.WorldMatrix.Translation, center) <= radius).ToList();
+		}
+
 		/// <summary>
 		/// A new world starts with no entities.
 		/// </summary>
 		public static void UnloadData()
 		{
+			m_entities.Clear();
 			MyEntityIdentifier.Reset();
 		}
 	}

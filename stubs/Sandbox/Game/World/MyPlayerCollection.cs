@@ -1,4 +1,4 @@
-// Stand-in for the game's player list: the players by the id of their client.
+// Stand-in for the game's player list: the players by the id of their client, and the session's identities by id.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -7,6 +7,7 @@ namespace Sandbox.Game.World
 	public class MyPlayerCollection
 	{
 		private readonly Dictionary<ulong, MyPlayer> m_players = new Dictionary<ulong, MyPlayer>();
+		private readonly Dictionary<long, MyIdentity> m_identities = new Dictionary<long, MyIdentity>();
 
 		public void AddPlayer(ulong clientId, MyPlayer player)
 		{
@@ -27,6 +28,18 @@ namespace Sandbox.Game.World
 		public ulong TryGetClientId(long identityId)
 		{
 			return m_players.FirstOrDefault(p => p.Value.Identity.IdentityId == identityId).Key;
+		}
+
+		public void AddIdentity(MyIdentity identity)
+		{
+			m_identities[identity.IdentityId] = identity;
+		}
+
+		public MyIdentity TryGetIdentity(long identityId)
+		{
+			MyIdentity identity;
+			m_identities.TryGetValue(identityId, out identity);
+			return identity;
 		}
 	}
 }

@@ -24,13 +24,14 @@ namespace Sandbox.Game.World
 		public int GameplayFrameCounter { get; private set; }
 
 		/// <summary>
-		/// One game frame: game time advances a sixtieth of a second, then the open screens take
-		/// the input and update.
+		/// One game frame: game time advances a sixtieth of a second, the game systems that run on
+		/// their own update, then the open screens take the input and update.
 		/// </summary>
 		public void Update()
 		{
 			GameplayFrameCounter++;
 			ElapsedGameTime += TimeSpan.FromSeconds(1.0 / 60);
+			OnUpdate?.Invoke();
 			MyGuiSandbox.HandleInput();
 			MyGuiSandbox.Update();
 		}
@@ -45,6 +46,7 @@ namespace Sandbox.Game.World
 			Static.LocalHumanPlayer = new MyPlayer(new MyIdentity(1, "Player"));
 			Static.LocalHumanPlayer.Character = new MyCharacter();
 			Static.Players.AddPlayer(Sync.MyId, Static.LocalHumanPlayer);
+			Static.Players.AddIdentity(Static.LocalHumanPlayer.Identity);
 			MyEntities.UnloadData();
 		}
 
@@ -66,5 +68,25 @@ namespace Sandbox.Game.World
 		public Dictionary<ulong, int> NumberForagedItems { get; } = new Dictionary<ulong, int>();
 
 		public Dictionary<ulong, int> NumberCollectorForagedItems { get; } = new Dictionary<ulong, int>();
+
+		/// <summary>
+		/// Raised each frame after game time advances, for the game systems that run on their own.
+		/// </summary>
+		public event Action OnUpdate;
+
+		public long LocalPlayerId => LocalHumanPlayer.Identity.IdentityId;
+
+		public MyBlockLimitsEnabledEnum BlockLimitsEnabled => Settings.BlockLimitsEnabled;
+
+		public int TotalPCU => Settings.TotalPCU;
+
+		public enum LimitResult
+		{
+			Passed,
+			MaxGridSize,
+			NoFaction,
+			BlockTypeLimit,
+			MaxBlocksPerPlayer
+		}
 	}
 }

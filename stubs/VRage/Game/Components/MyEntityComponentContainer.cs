@@ -1,5 +1,5 @@
 // Stand-in for the engine's entity component base and an entity's component container: components kept with the
-// type they were added as, found by that type or by any type they are, and listed in the order added.
+// type they were added as, found by that type or by any type they are (interfaces too), and listed in the order added.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,23 +16,23 @@ namespace VRage.Game.Components
 	public class MyEntityComponentContainer : IEnumerable<MyComponentBase>
 	{
 		private readonly MyEntity m_entity;
-		private readonly List<KeyValuePair<Type, MyComponentBase>> m_components = new List<KeyValuePair<Type, MyComponentBase>>();
+		private readonly List<KeyValuePair<Type, object>> m_components = new List<KeyValuePair<Type, object>>();
 
 		public MyEntityComponentContainer(MyEntity entity)
 		{
 			m_entity = entity;
 		}
 
-		public void Add<T>(T component) where T : MyComponentBase
+		public void Add<T>(T component)
 		{
-			m_components.Add(new KeyValuePair<Type, MyComponentBase>(typeof(T), component));
+			m_components.Add(new KeyValuePair<Type, object>(typeof(T), component));
 			if (component is MyEntityComponentBase entityComponent)
 				entityComponent.Entity = m_entity;
 		}
 
 		public void Remove<T>(MyComponentBase component) where T : MyComponentBase
 		{
-			if (m_components.Remove(new KeyValuePair<Type, MyComponentBase>(typeof(T), component)))
+			if (m_components.Remove(new KeyValuePair<Type, object>(typeof(T), component)))
 			{
 				if (component is MyEntityComponentBase entityComponent)
 					entityComponent.Entity = null;
@@ -54,7 +54,7 @@ namespace VRage.Game.Components
 
 		public IEnumerator<MyComponentBase> GetEnumerator()
 		{
-			return m_components.Select(c => c.Value).GetEnumerator();
+			return m_components.Select(c => c.Value).OfType<MyComponentBase>().GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
