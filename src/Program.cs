@@ -2,9 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using Sandbox.Definitions;
+using Sandbox.Engine.Utils;
+using Sandbox.Game;
 using Sandbox.Game.World;
 using VRage.FileSystem;
 using VRage.Game;
+using VRage.Input;
 
 namespace Sandbox
 {
@@ -29,13 +32,17 @@ namespace Sandbox
 
 		/// <summary>
 		/// Points the file system at the Content folder beside the program, loads the definitions,
-		/// starts a new session and registers the services.
+		/// starts a new session, registers the services, and sets up the user config, the input and
+		/// the default gamepad bindings.
 		/// </summary>
 		public static void Boot()
 		{
 			MyFileSystem.Init(Path.Combine(AppContext.BaseDirectory, "Content"));
 			MyDefinitionManager.Static.LoadData(MyModContext.BaseGame.ModPathData);
 			MySession.Start();
+			MySandboxGame.Config = new MyConfig();
+			MyInput.Initialize();
+			MySpaceBindingCreator.CreateBindingDefault();
 		}
 	}
 }

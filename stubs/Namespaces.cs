@@ -1,11 +1,17 @@
 // Stand-in namespaces of the engine and the game that the files import but from which they call nothing yet.
 namespace Havok { }
 namespace Sandbox.Definitions.Animations { }
+namespace Sandbox.Engine.Networking { }
 namespace Sandbox.Game.AI.Navigation { }
+namespace Sandbox.Game.Audio { }
 namespace Sandbox.Game.Entities.Cube { }
 namespace Sandbox.Game.GameSystems { }
 namespace Sandbox.Game.Gui { }
 namespace Sandbox.Game.GUI { }
+namespace Sandbox.Game.Screens { }
+namespace Sandbox.Game.Screens.Helpers { }
+namespace Sandbox.Game.SessionComponents { }
+namespace Sandbox.Game.World.Generator { }
 namespace Sandbox.Game.WorldEnvironment { }
 namespace Sandbox.Game.WorldEnvironment.Definitions { }
 namespace Sandbox.ModAPI.Interfaces { }
@@ -17,7 +23,9 @@ namespace VRage.Game.Components { }
 namespace VRage.Game.Definitions.Animation { }
 namespace VRage.Game.Entity { }
 namespace VRage.Game.Models { }
+namespace VRage.Game.ObjectBuilders.Gui { }
 namespace VRage.Game.Voxels { }
+namespace VRage.Library.Utils { }
 namespace VRage.ModAPI { }
 namespace VRage.ObjectBuilders.Definitions { }
 namespace VRage.Trace { }

@@ -3,6 +3,7 @@ using VRage.Utils;
 using VRage.Game.Definitions;
 using VRage.Game.ObjectBuilders.Definitions;
 using VRage.Network;
+using VRage.Input;
 
 namespace Sandbox.Definitions
 {
@@ -27,6 +28,23 @@ namespace Sandbox.Definitions
             {
                 return new MyControllerSchemeDefinition();
             }
+        }
+
+        public bool IsDefault;
+        public ControlScheme ControlScheme;
+        public MyJoystickButtonsEnum DefaultModifier1;
+        public MyJoystickButtonsEnum DefaultModifier2;
+        public bool IsJoystickScheme;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            var ob = (MyObjectBuilder_ControllerSchemeDefinition)builder;
+            IsDefault = ob.IsDefault;
+            ControlScheme = ob.ControlScheme;
+            DefaultModifier1 = ob.DefaultModifier1;
+            DefaultModifier2 = ob.DefaultModifier2;
+            IsJoystickScheme = ob.IsJoystickScheme;
         }
     }
 }

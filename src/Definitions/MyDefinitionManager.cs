@@ -119,5 +119,21 @@ namespace Sandbox.Definitions
 		{
 			return m_definitions.Values.OfType<T>();
 		}
+
+		/// <summary>
+		/// The gamepad scheme with the given subtype name, or null.
+		/// </summary>
+		public MyControllerSchemeDefinition GetControllerScheme(string name)
+		{
+			return GetDefinitionsOfType<MyControllerSchemeDefinition>().FirstOrDefault(s => s.Id.SubtypeName == name);
+		}
+
+		/// <summary>
+		/// The gamepad schemes that a player may pick: the public ones.
+		/// </summary>
+		public IEnumerable<MyControllerSchemeDefinition> GetControllerSchemesSelectable()
+		{
+			return GetDefinitionsOfType<MyControllerSchemeDefinition>().Where(s => s.Public);
+		}
 	}
 }

@@ -437,7 +437,7 @@ namespace Sandbox.Game.Gui
                     defaultIdx = currentSchemedId;
                 }
 				// if joystick schemes are available or this is not a joystick scheme
-				if (MyPlatformGameSettings.ENABLE_JOYSTICK_SCHEME || scheme.ControlScheme != VRage.Game.ObjectBuilders.Definitions.ControlScheme.X360)
+				if (MyPlatformGameSettings.ENABLE_JOYSTICK_SCHEME || scheme.ControlScheme != VRage.Game.ObjectBuilders.Definitions.ControlScheme.Joystick)
 				{
                     // The display name comes from a localization key built from the scheme's
                     // subtype name.

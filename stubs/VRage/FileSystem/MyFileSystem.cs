@@ -29,6 +29,11 @@ namespace VRage.FileSystem
 		{
 			return File.Exists(path);
 		}
+
+		/// <summary>
+		/// The program's user-data folder, beside the Content folder.
+		/// </summary>
+		public static string UserDataPath => Path.Combine(Path.GetDirectoryName(ContentPath), "UserData");
 	}
 
 	public enum MySearchOption

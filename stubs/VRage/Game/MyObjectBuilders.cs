@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Sandbox.Common.ObjectBuilders.Definitions;
 using VRage.Game;
 using VRage.Game.ObjectBuilders.Definitions;
+using VRage.Input;
 using VRage.ObjectBuilders;
 using VRageMath;
 
@@ -119,7 +120,14 @@ namespace VRage.Game
 
 	public class MyObjectBuilder_ControllerSchemaDefinition : MyObjectBuilder_DefinitionBase { }
 
-	public class MyObjectBuilder_ControllerSchemeDefinition : MyObjectBuilder_DefinitionBase { }
+	public class MyObjectBuilder_ControllerSchemeDefinition : MyObjectBuilder_DefinitionBase
+	{
+		public bool IsDefault;
+		public ControlScheme ControlScheme;
+		public MyJoystickButtonsEnum DefaultModifier1;
+		public MyJoystickButtonsEnum DefaultModifier2;
+		public bool IsJoystickScheme;
+	}
 
 	public class MyObjectBuilder_ConveyorSorterDefinition : MyObjectBuilder_FunctionalBlockDefinition { }
 

@@ -1,5 +1,6 @@
 // Stand-in for the engine's interned string id used for text keys.
 using System;
+using System.Collections.Generic;
 
 namespace VRage.Utils
 {
@@ -29,5 +30,24 @@ namespace VRage.Utils
 		public override int GetHashCode() => (String ?? string.Empty).GetHashCode();
 
 		public override string ToString() => String ?? string.Empty;
+
+		private static readonly Dictionary<string, int> m_ids = new Dictionary<string, int> { { string.Empty, 0 } };
+
+		/// <summary>
+		/// The interned number of the string: the same string always gets the same number.
+		/// </summary>
+		public int Id
+		{
+			get
+			{
+				lock (m_ids)
+				{
+					string key = String ?? string.Empty;
+					if (!m_ids.TryGetValue(key, out int id))
+						m_ids[key] = id = m_ids.Count;
+					return id;
+				}
+			}
+		}
 	}
 }

@@ -3,6 +3,7 @@ using System;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Graphics.GUI;
 using VRage.Game;
+using VRage.Input;
 
 namespace Sandbox.Game.World
 {
@@ -21,13 +22,14 @@ namespace Sandbox.Game.World
 		public int GameplayFrameCounter { get; private set; }
 
 		/// <summary>
-		/// One game frame: game time advances a sixtieth of a second, then the open screens take
-		/// the input and update.
+		/// One game frame: game time advances a sixtieth of a second, the input devices are read,
+		/// then the open screens take the input and update.
 		/// </summary>
 		public void Update()
 		{
 			GameplayFrameCounter++;
 			ElapsedGameTime += TimeSpan.FromSeconds(1.0 / 60);
+			MyInput.Static.Update();
 			MyGuiSandbox.HandleInput();
 			MyGuiSandbox.Update();
 		}

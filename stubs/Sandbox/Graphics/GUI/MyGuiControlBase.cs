@@ -1,5 +1,8 @@
 // Stand-in for the game's base control: keeps its values; nothing is drawn.
 using VRageMath;
+using System;
+using VRage;
+using VRage.Utils;
 
 namespace Sandbox.Graphics.GUI
 {
@@ -24,5 +27,45 @@ namespace Sandbox.Graphics.GUI
 		public bool Enabled { get; set; } = true;
 
 		public object UserData { get; set; }
+
+		public MyGuiDrawAlignEnum OriginAlign { get; set; }
+
+		public float PositionX
+		{
+			get => Position.X;
+			set => Position = new Vector2(value, Position.Y);
+		}
+
+		public float PositionY
+		{
+			get => Position.Y;
+			set => Position = new Vector2(Position.X, value);
+		}
+
+		public string ToolTip { get; private set; }
+
+		public MyStringId GamepadHelpTextId { get; set; }
+
+		public event Action<MyGuiControlBase, bool> MouseOverChanged;
+
+		public event Action<MyGuiControlBase, bool> FocusChanged;
+
+		public void SetToolTip(string toolTip)
+		{
+			ToolTip = toolTip;
+		}
+
+		public void SetToolTip(MyStringId toolTip)
+		{
+			SetToolTip(MyTexts.GetString(toolTip));
+		}
+
+		/// <summary>
+		/// The screen tells the control that it got or lost the focus.
+		/// </summary>
+		internal void OnFocusChanged(bool focused)
+		{
+			FocusChanged?.Invoke(this, focused);
+		}
 	}
 }

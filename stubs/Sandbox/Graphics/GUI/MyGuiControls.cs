@@ -9,5 +9,16 @@ namespace Sandbox.Graphics.GUI
 		{
 			Add(control);
 		}
+
+		/// <summary>
+		/// Adds the control at the index; a negative index adds it last.
+		/// </summary>
+		public void Add(MyGuiControlBase control, int index)
+		{
+			if (index < 0)
+				Add(control);
+			else
+				Insert(index, control);
+		}
 	}
 }

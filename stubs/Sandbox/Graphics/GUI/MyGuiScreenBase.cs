@@ -1,6 +1,8 @@
 // Stand-in for the game's base screen: holds its controls and its state in memory; nothing is drawn.
 using System;
 using VRageMath;
+using VRage;
+using VRage.Utils;
 
 namespace Sandbox.Graphics.GUI
 {
@@ -72,6 +74,57 @@ namespace Sandbox.Graphics.GUI
 			OnClosed();
 			MyGuiSandbox.RemoveScreen(this);
 			Closed?.Invoke(this, isUnloading);
+		}
+
+		public const string GAMEPAD_HELP_LABEL_NAME = "GamepadHelpLabel";
+
+		protected bool m_isTopMostScreen;
+
+		private MyGuiControlBase m_focusedControl;
+
+		public bool EnabledBackgroundFade { get; set; }
+
+		public bool DrawMouseCursor { get; set; } = true;
+
+		public bool CanBeHidden { get; set; }
+
+		public MyStringId GamepadHelpTextId { get; set; }
+
+		/// <summary>
+		/// The control that has the focus; the control that loses it and the one that gets it are
+		/// told.
+		/// </summary>
+		public MyGuiControlBase FocusedControl
+		{
+			get => m_focusedControl;
+			set
+			{
+				if (m_focusedControl == value)
+					return;
+				m_focusedControl?.OnFocusChanged(false);
+				m_focusedControl = value;
+				value?.OnFocusChanged(true);
+			}
+		}
+
+		public void ForceFocus(MyGuiControlBase control)
+		{
+			FocusedControl = control;
+		}
+
+		protected MyGuiControlLabel AddCaption(MyStringId text, Vector4? captionTextColor = null, Vector2? position = null, float captionScale = 1.2f)
+		{
+			var caption = new MyGuiControlLabel(position, text: MyTexts.GetString(text), textScale: captionScale, originAlign: MyGuiDrawAlignEnum.HORISONTAL_CENTER_AND_VERTICAL_CENTER);
+			Controls.Add(caption);
+			return caption;
+		}
+
+		/// <summary>
+		/// The person backs out of the screen: it closes.
+		/// </summary>
+		protected virtual void Canceling()
+		{
+			CloseScreen();
 		}
 	}
 

@@ -48,6 +48,16 @@ namespace Sandbox.Graphics.GUI
 		{
 			return "MyGuiScreenMessageBox";
 		}
+
+		/// <summary>
+		/// The full form: the box takes a default size when none is given and builds its controls.
+		/// </summary>
+		public MyGuiScreenMessageBox(MyMessageBoxStyleEnum styleEnum, MyMessageBoxButtonsType buttonType, StringBuilder messageText, StringBuilder messageCaption, MyStringId okButtonText, MyStringId cancelButtonText, MyStringId yesButtonText, MyStringId noButtonText, Action<ResultEnum> callback, int timeoutInMiliseconds, ResultEnum focusedResult, bool canHideOthers, Vector2? size, float backgroundTransition, float guiTransition, Vector2? position, bool useOpacity, bool isTopMostScreen, string font, bool canBeHidden, string helpText, bool closeOnAnswer)
+			: this(styleEnum, buttonType, messageText, messageCaption, okButtonText, cancelButtonText, yesButtonText, noButtonText, callback, timeoutInMiliseconds, focusedResult, canHideOthers, size, backgroundTransition, guiTransition, position, useOpacity)
+		{
+			m_size = size ?? new Vector2(0.6f, 0.3f);
+			RecreateControls(true);
+		}
 	}
 
 	public enum MyMessageBoxStyleEnum
