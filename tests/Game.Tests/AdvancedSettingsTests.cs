@@ -2,6 +2,8 @@ using System.Linq;
 using Sandbox;
 using Sandbox.Graphics.GUI;
 using VRage.Game;
+using VRage.Game.ObjectBuilders.Campaign;
+using VRageMath;
 using Xunit;
 
 namespace Game.Tests
@@ -64,6 +66,20 @@ namespace Game.Tests
 			Assert.Equal(50000, m_settings.MaxGridSize);
 			Assert.Equal(100000, m_settings.MaxBlocksPerPlayer);
 			Assert.Equal(1000000, m_settings.TotalPCU);
+		}
+
+		[Fact]
+		public void CampaignWorldLocksItsControlsAndKeepsCopyPasteOffInCreative()
+		{
+			MyObjectBuilder_SessionSettings settings = m_settings;
+			Vector2 position = Vector2.Zero;
+			var panel = new MyGuiControlAdvancedSettings(new MyObjectBuilder_Campaign(), null, ref settings, MyGameModeEnum.Survival, m_parent, ref position);
+
+			panel.ChangeGameMode(MyGameModeEnum.Creative);
+
+			Assert.False(Control<MyGuiControlCheckbox>("ToolTipWorldSettings_EnableJetpack").Enabled);
+			Assert.False(m_settings.EnableCopyPaste);
+			Assert.True(position.Y > 0f);
 		}
 
 		[Fact]

@@ -96,6 +96,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void HoldingCancelForTwoSecondsClosesTheAssignBoxWithoutBinding()
+		{
+			Open();
+			UseButton.PressButton();
+
+			MyInput.Static.SetPressed(MyJoystickButtonsEnum.J02, true);
+			Frames(119);
+			Assert.NotSame(m_screen, MyGuiSandbox.Screens.Last());
+			Frames(2);
+
+			Assert.Same(m_screen, MyGuiSandbox.Screens.Last());
+			Assert.Equal("J01", UseBinding);
+		}
+
+		[Fact]
 		public void ButtonOfAnotherContextAsksFirstAndNoKeepsTheOldBinding()
 		{
 			Open();
