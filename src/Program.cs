@@ -32,8 +32,8 @@ namespace Sandbox
 
 		/// <summary>
 		/// Points the file system at the Content folder beside the program, loads the definitions,
-		/// starts a new session, registers the services, and sets up the user config, the input and
-		/// the default gamepad bindings.
+		/// starts a new session and registers the services.
+		/// Then sets up the user config, the input and the default gamepad bindings.
 		/// </summary>
 		public static void Boot()
 		{

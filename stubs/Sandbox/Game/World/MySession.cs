@@ -22,8 +22,8 @@ namespace Sandbox.Game.World
 		public int GameplayFrameCounter { get; private set; }
 
 		/// <summary>
-		/// One game frame: game time advances a sixtieth of a second, the input devices are read,
-		/// then the open screens take the input and update.
+		/// One game frame: game time advances a sixtieth of a second, then the open screens take
+		/// the input and update.
 		/// </summary>
 		public void Update()
 		{
