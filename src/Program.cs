@@ -3,10 +3,13 @@ using System.IO;
 using System.Linq;
 using EmptyKeys.UserInterface.Mvvm;
 using Sandbox.Definitions;
+using Sandbox.Engine.Utils;
+using Sandbox.Game;
 using Sandbox.Game.World;
 using Sandbox.Graphics;
 using VRage.FileSystem;
 using VRage.Game;
+using VRage.Input;
 
 namespace Sandbox
 {
@@ -32,6 +35,7 @@ namespace Sandbox
 		/// <summary>
 		/// Points the file system at the Content folder beside the program, loads the definitions,
 		/// starts a new session and registers the services.
+		/// Then sets up the user config, the input and the default gamepad bindings.
 		/// </summary>
 		public static void Boot()
 		{
@@ -39,6 +43,9 @@ namespace Sandbox
 			MyDefinitionManager.Static.LoadData(MyModContext.BaseGame.ModPathData);
 			MySession.Start();
 			ServiceManager.Instance.AddService<IMyGuiScreenFactoryService>(new MyGuiScreenFactoryService());
+			MySandboxGame.Config = new MyConfig();
+			MyInput.Initialize();
+			MySpaceBindingCreator.CreateBindingDefault();
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's control ids.
+// Stand-in for the game's control ids of the gameplay contexts.
 using VRage.Utils;
 
 namespace Sandbox.Game

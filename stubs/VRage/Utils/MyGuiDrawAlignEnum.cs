@@ -1,10 +1,16 @@
-// Stand-in for the engine's alignment of a drawn control or text.
+// Stand-in for the engine's alignment of a drawn control or text to its position.
 namespace VRage.Utils
 {
 	public enum MyGuiDrawAlignEnum
 	{
+		HORISONTAL_LEFT_AND_VERTICAL_TOP,
 		HORISONTAL_LEFT_AND_VERTICAL_CENTER,
+		HORISONTAL_LEFT_AND_VERTICAL_BOTTOM,
+		HORISONTAL_CENTER_AND_VERTICAL_TOP,
 		HORISONTAL_CENTER_AND_VERTICAL_CENTER,
+		HORISONTAL_CENTER_AND_VERTICAL_BOTTOM,
+		HORISONTAL_RIGHT_AND_VERTICAL_TOP,
+		HORISONTAL_RIGHT_AND_VERTICAL_CENTER,
 		HORISONTAL_RIGHT_AND_VERTICAL_BOTTOM
 	}
 }

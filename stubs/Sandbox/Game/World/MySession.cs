@@ -6,6 +6,7 @@ using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Multiplayer;
 using Sandbox.Graphics.GUI;
 using VRage.Game;
+using VRage.Input;
 
 namespace Sandbox.Game.World
 {
@@ -32,6 +33,7 @@ namespace Sandbox.Game.World
 			GameplayFrameCounter++;
 			ElapsedGameTime += TimeSpan.FromSeconds(1.0 / 60);
 			OnUpdate?.Invoke();
+			MyInput.Static.Update();
 			MyGuiSandbox.HandleInput();
 			MyGuiSandbox.Update();
 		}

@@ -1,4 +1,4 @@
-// Stand-in for the game's separator lines control: keeps the lines it is given; nothing is drawn.
+// Stand-in for the game's separator lines: keeps where each line goes; nothing is drawn.
 using System.Collections.Generic;
 using VRageMath;
 
@@ -6,11 +6,11 @@ namespace Sandbox.Graphics.GUI
 {
 	public class MyGuiControlSeparatorList : MyGuiControlBase
 	{
-		private readonly List<KeyValuePair<Vector2, float>> m_horizontals = new List<KeyValuePair<Vector2, float>>();
+		private readonly List<(Vector2 Start, float Size, float Width)> m_separators = new List<(Vector2 Start, float Size, float Width)>();
 
-		public void AddHorizontal(Vector2 start, float size)
+		public void AddHorizontal(Vector2 start, float size, float width = 0f)
 		{
-			m_horizontals.Add(new KeyValuePair<Vector2, float>(start, size));
+			m_separators.Add((start, size, width));
 		}
 	}
 }

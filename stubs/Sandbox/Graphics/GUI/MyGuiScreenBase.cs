@@ -1,6 +1,8 @@
 // Stand-in for the game's base screen: holds its controls and its state in memory; nothing is drawn.
 using System;
 using VRageMath;
+using VRage;
+using VRage.Utils;
 
 namespace Sandbox.Graphics.GUI
 {
@@ -76,11 +78,43 @@ namespace Sandbox.Graphics.GUI
 
 		public const string GAMEPAD_HELP_LABEL_NAME = "GamepadHelpLabel";
 
+		protected bool m_isTopMostScreen;
+
+		private MyGuiControlBase m_focusedControl;
+
+		public bool EnabledBackgroundFade { get; set; }
+
+		public bool DrawMouseCursor { get; set; } = true;
+
+		public bool CanBeHidden { get; set; }
+
+		/// <summary>
+		/// The control that has the focus; the control that loses it and the one that gets it are
+		/// told.
+		/// </summary>
+		public MyGuiControlBase FocusedControl
+		{
+			get => m_focusedControl;
+			set
+			{
+				if (m_focusedControl == value)
+					return;
+				m_focusedControl?.OnFocusChanged(false);
+				m_focusedControl = value;
+				value?.OnFocusChanged(true);
+			}
+		}
+
+		public void ForceFocus(MyGuiControlBase control)
+		{
+			FocusedControl = control;
+		}
+
 		public VRage.Utils.MyStringId GamepadHelpTextId { get; set; }
 
-		protected MyGuiControlLabel AddCaption(VRage.Utils.MyStringId textEnum, Vector4? captionTextColor = null, Vector2? captionOffset = null, float captionScale = 0.8f)
+		protected MyGuiControlLabel AddCaption(VRage.Utils.MyStringId textEnum, Vector4? captionTextColor = null, Vector2? position = null, float captionScale = 0.8f)
 		{
-			return AddCaption(VRage.MyTexts.GetString(textEnum), captionTextColor, captionOffset, captionScale);
+			return AddCaption(VRage.MyTexts.GetString(textEnum), captionTextColor, position, captionScale);
 		}
 
 		/// <summary>
@@ -96,6 +130,14 @@ namespace Sandbox.Graphics.GUI
 		protected void UpdateGamepadHelp(MyGuiControlLabel label)
 		{
 			label.Text = VRage.MyTexts.GetString(GamepadHelpTextId);
+		}
+
+		/// <summary>
+		/// The person backs out of the screen: it closes.
+		/// </summary>
+		protected virtual void Canceling()
+		{
+			CloseScreen();
 		}
 	}
 
