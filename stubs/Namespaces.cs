@@ -5,6 +5,8 @@ namespace Sandbox.Game.AI.Navigation { }
 namespace Sandbox.Game.Entities.Cube { }
 namespace Sandbox.Game.GameSystems { }
 namespace Sandbox.Game.GUI { }
+namespace Sandbox.Game.Screens.ViewModels.Contracts { }
+namespace Sandbox.Game.Utils { }
 namespace Sandbox.Game.WorldEnvironment { }
 namespace Sandbox.Game.WorldEnvironment.Definitions { }
 namespace Sandbox.ModAPI.Interfaces { }
@@ -12,15 +14,15 @@ namespace VRage.Algorithms { }
 namespace VRage.Collections { }
 namespace VRage.Data { }
 namespace VRage.Definitions { }
-namespace VRage.Game.Components { }
 namespace VRage.Game.Definitions.Animation { }
 namespace VRage.Game.Entity { }
 namespace VRage.Game.Models { }
+namespace VRage.Game.ObjectBuilders.Components.Faction { }
 namespace VRage.Game.Voxels { }
 namespace VRage.ModAPI { }
 namespace VRage.ObjectBuilders.Definitions { }
 namespace VRage.Trace { }
 namespace VRage.Voxels { }
-namespace VRageRender { }
+namespace VRageRender.Messages { }
 namespace EmptyKeys.UserInterface.Generated { }
 namespace EmptyKeys.UserInterface.Media.Animation { }

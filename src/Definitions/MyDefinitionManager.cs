@@ -119,5 +119,23 @@ namespace Sandbox.Definitions
 		{
 			return m_definitions.Values.OfType<T>();
 		}
+
+		public IEnumerable<T> GetAllDefinitions<T>() where T : MyDefinitionBase
+		{
+			return GetDefinitionsOfType<T>();
+		}
+
+		public IEnumerable<MyPhysicalItemDefinition> GetPhysicalItemDefinitions()
+		{
+			return GetDefinitionsOfType<MyPhysicalItemDefinition>();
+		}
+
+		/// <summary>
+		/// The contract type of that subtype, whatever its builder type.
+		/// </summary>
+		public MyContractTypeDefinition GetContractType(string subtypeName)
+		{
+			return GetDefinitionsOfType<MyContractTypeDefinition>().FirstOrDefault(d => d.Id.SubtypeName == subtypeName);
+		}
 	}
 }

@@ -1,6 +1,8 @@
+using System.Linq;
 using VRage.Game;
 using VRage.Game.Definitions;
 using VRage.Network;
+using VRage.ObjectBuilders;
 
 namespace Sandbox.Definitions
 {
@@ -26,6 +28,21 @@ namespace Sandbox.Definitions
 			{
 				return new MyFactionTypeDefinition();
 			}
+		}
+
+		public MyDefinitionId[] OffersList;
+
+		public MyDefinitionId[] OrdersList;
+
+		/// <summary>
+		/// A missing list in the data gives an empty one.
+		/// </summary>
+		protected override void Init(MyObjectBuilder_DefinitionBase builder)
+		{
+			base.Init(builder);
+			var ob = (VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_FactionTypeDefinition)builder;
+			OffersList = (ob.OffersList ?? new SerializableDefinitionId[0]).Select(id => (MyDefinitionId)id).ToArray();
+			OrdersList = (ob.OrdersList ?? new SerializableDefinitionId[0]).Select(id => (MyDefinitionId)id).ToArray();
 		}
 	}
 }

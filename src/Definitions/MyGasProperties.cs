@@ -27,5 +27,13 @@ namespace Sandbox.Definitions
 				return new MyGasProperties();
 			}
 		}
+
+		public bool CanPlayerOffer;
+
+		protected override void Init(MyObjectBuilder_DefinitionBase builder)
+		{
+			base.Init(builder);
+			CanPlayerOffer = ((VRage.Game.ObjectBuilders.Definitions.MyObjectBuilder_GasProperties)builder).CanPlayerOffer;
+		}
 	}
 }

@@ -29,5 +29,23 @@ namespace Sandbox.Definitions
                 return new MyPhysicalItemDefinition();
             }
         }
+
+        public bool CanPlayerOrder;
+
+        public int MaximumOrderAmount;
+
+        public bool CanPlayerOffer;
+
+        public int MaximumOfferAmount;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            var ob = (MyObjectBuilder_PhysicalItemDefinition)builder;
+            CanPlayerOrder = ob.CanPlayerOrder;
+            MaximumOrderAmount = ob.MaximumOrderAmount;
+            CanPlayerOffer = ob.CanPlayerOffer;
+            MaximumOfferAmount = ob.MaximumOfferAmount;
+        }
     }
 }

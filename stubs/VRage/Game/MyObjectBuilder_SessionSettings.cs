@@ -3,5 +3,6 @@ namespace VRage.Game
 {
 	public class MyObjectBuilder_SessionSettings
 	{
+		public bool EnableEconomy = true;
 	}
 }

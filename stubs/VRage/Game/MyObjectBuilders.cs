@@ -265,7 +265,13 @@ namespace VRage.Game
 
 	public class MyObjectBuilder_PathRecorderBlockDefinition : MyObjectBuilder_FunctionalBlockDefinition { }
 
-	public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase { }
+	public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase
+	{
+		public bool CanPlayerOrder;
+		public int MaximumOrderAmount;
+		public bool CanPlayerOffer;
+		public int MaximumOfferAmount;
+	}
 
 	public class MyObjectBuilder_PhysicalMaterialDefinition : MyObjectBuilder_DefinitionBase { }
 

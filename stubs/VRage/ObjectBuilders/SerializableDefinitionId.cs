@@ -36,5 +36,10 @@ namespace VRage.ObjectBuilders
 		{
 			return TypeIdString + "/" + SubtypeName;
 		}
+
+		public bool IsNull()
+		{
+			return TypeId.IsNull;
+		}
 	}
 }

@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using EmptyKeys.UserInterface.Mvvm;
 using Sandbox.Graphics.GUI;
+using VRage.Input;
 
 namespace Sandbox.Game.Screens.ViewModels
 {
@@ -64,5 +65,7 @@ namespace Sandbox.Game.Screens.ViewModels
 		{
 			MyGuiSandbox.AddScreen(MyGuiSandbox.CreateMessageBox(style, buttons, text, caption, callback: callback));
 		}
+
+		public bool IsJoystickLastUsed => MyInput.Static.IsJoystickLastUsed;
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the game's character entity: what the character carries and does, as the world sets it.
 using Sandbox.Game;
+using VRage.Game.Components;
 
 namespace Sandbox.Game.Entities.Character
 {
@@ -11,5 +12,7 @@ namespace Sandbox.Game.Entities.Character
 		{
 			return index == 0 ? m_inventory : null;
 		}
+
+		public MyPositionComponentBase PositionComp { get; } = new MyPositionComponentBase();
 	}
 }
