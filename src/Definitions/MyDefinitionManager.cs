@@ -151,5 +151,23 @@ namespace Sandbox.Definitions
 		{
 			return GetDefinitionsOfType<MyControllerSchemeDefinition>().Where(s => s.Public);
 		}
+
+		public IEnumerable<T> GetAllDefinitions<T>() where T : MyDefinitionBase
+		{
+			return GetDefinitionsOfType<T>();
+		}
+
+		public IEnumerable<MyPhysicalItemDefinition> GetPhysicalItemDefinitions()
+		{
+			return GetDefinitionsOfType<MyPhysicalItemDefinition>();
+		}
+
+		/// <summary>
+		/// The contract type of that subtype, whatever its builder type.
+		/// </summary>
+		public MyContractTypeDefinition GetContractType(string subtypeName)
+		{
+			return GetDefinitionsOfType<MyContractTypeDefinition>().FirstOrDefault(d => d.Id.SubtypeName == subtypeName);
+		}
 	}
 }

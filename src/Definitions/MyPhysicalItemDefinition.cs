@@ -14,14 +14,6 @@ namespace Sandbox.Definitions
     [MyDefinitionType(typeof(MyObjectBuilder_PhysicalItemDefinition))]
     public partial class MyPhysicalItemDefinition : MyDefinitionBase
     {
-        public float Volume;
-
-        protected override void Init(MyObjectBuilder_DefinitionBase builder)
-        {
-            base.Init(builder);
-            Volume = ((MyObjectBuilder_PhysicalItemDefinition)builder).Volume;
-        }
-
         /// <summary>
         /// Creates a plain physical item definition, not a subclass, on every activator call.
         /// </summary>
@@ -36,6 +28,27 @@ namespace Sandbox.Definitions
             {
                 return new MyPhysicalItemDefinition();
             }
+        }
+
+        public float Volume;
+
+        public bool CanPlayerOrder;
+
+        public int MaximumOrderAmount;
+
+        public bool CanPlayerOffer;
+
+        public int MaximumOfferAmount;
+
+        protected override void Init(MyObjectBuilder_DefinitionBase builder)
+        {
+            base.Init(builder);
+            var ob = (MyObjectBuilder_PhysicalItemDefinition)builder;
+            Volume = ob.Volume;
+            CanPlayerOrder = ob.CanPlayerOrder;
+            MaximumOrderAmount = ob.MaximumOrderAmount;
+            CanPlayerOffer = ob.CanPlayerOffer;
+            MaximumOfferAmount = ob.MaximumOfferAmount;
         }
     }
 }

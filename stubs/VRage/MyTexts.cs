@@ -11,6 +11,11 @@ namespace VRage
 			return id.String;
 		}
 
+		public static string GetString(string keyString)
+		{
+			return keyString;
+		}
+
 		public static StringBuilder Get(MyStringId id)
 		{
 			return new StringBuilder(GetString(id));

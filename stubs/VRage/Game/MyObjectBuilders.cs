@@ -293,6 +293,10 @@ namespace VRage.Game
 	public class MyObjectBuilder_PhysicalItemDefinition : MyObjectBuilder_DefinitionBase
 	{
 		public float Volume;
+		public bool CanPlayerOrder;
+		public int MaximumOrderAmount;
+		public bool CanPlayerOffer;
+		public int MaximumOfferAmount;
 	}
 
 	public class MyObjectBuilder_PhysicalMaterialDefinition : MyObjectBuilder_DefinitionBase { }

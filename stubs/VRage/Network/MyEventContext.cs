@@ -24,6 +24,23 @@ namespace VRage.Network
 		}
 
 		public static MyEventContext Current { get; internal set; }
+
+		/// <summary>
+		/// Runs a received event with its sender as the current context.
+		/// </summary>
+		public static void Run(EndpointId sender, Action handler)
+		{
+			MyEventContext previous = Current;
+			Current = new MyEventContext(sender);
+			try
+			{
+				handler();
+			}
+			finally
+			{
+				Current = previous;
+			}
+		}
 	}
 
 	public enum ValidationType

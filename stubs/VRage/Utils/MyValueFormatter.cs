@@ -1,4 +1,4 @@
-// Stand-in for the engine's number and time formatter for display.
+// Stand-in for the engine's value formatter: numbers, times and distances written as the screens show them.
 using System.Globalization;
 using System.Text;
 
@@ -35,6 +35,14 @@ namespace VRage.Utils
 				output.Append((seconds / 60f).ToString("0.##", CultureInfo.InvariantCulture)).Append(" min");
 			else
 				output.Append(seconds.ToString("0.##", CultureInfo.InvariantCulture)).Append(" s");
+		}
+
+		public static void AppendDistanceInBestUnit(float distanceInMeters, StringBuilder output)
+		{
+			if (distanceInMeters < 1000f)
+				output.Append(distanceInMeters.ToString("0", CultureInfo.InvariantCulture)).Append(" m");
+			else
+				output.Append((distanceInMeters / 1000f).ToString("0.#", CultureInfo.InvariantCulture)).Append(" km");
 		}
 	}
 }

@@ -1,25 +1,30 @@
-// Stand-in for the game's multiplayer events: single player, so an event raised to the server runs at once with the
-// local client as its sender.
+// Stand-in for the game's multiplayer session: a single-player world has none (Static stays null), and an event
+// raised to the server runs at once on this machine with the local client as its sender.
 using System;
 using Sandbox.Game.Multiplayer;
 using VRage.Network;
 
 namespace Sandbox.Engine.Multiplayer
 {
-	public static class MyMultiplayer
+	public class MyMultiplayer
 	{
+		public static MyMultiplayer Static { get; set; }
+
+		public bool IsServer { get; set; }
+
 		public static void RaiseEvent<T1, T2>(T1 instance, Func<T1, Action<T2>> action, T2 arg, EndpointId targetEndpoint = default(EndpointId)) where T1 : IMyEventOwner
 		{
-			MyEventContext previous = MyEventContext.Current;
-			MyEventContext.Current = new MyEventContext(new EndpointId(Sync.MyId));
-			try
-			{
-				action(instance)(arg);
-			}
-			finally
-			{
-				MyEventContext.Current = previous;
-			}
+			MyEventContext.Run(new EndpointId(Sync.MyId), () => action(instance)(arg));
+		}
+
+		public static void RaiseStaticEvent(Func<IMyEventOwner, Action> action, EndpointId targetEndpoint = default(EndpointId))
+		{
+			MyEventContext.Run(new EndpointId(Sync.MyId), action(null));
+		}
+
+		public static void RaiseStaticEvent<T>(Func<IMyEventOwner, Action<T>> action, T arg, EndpointId targetEndpoint = default(EndpointId))
+		{
+			MyEventContext.Run(new EndpointId(Sync.MyId), () => action(null)(arg));
 		}
 	}
 }

@@ -1,5 +1,7 @@
 // Stand-in for the game's debug screen base: adds its controls one under another; a checkbox writes the member that it is bound to.
+using System;
 using System.Reflection;
+using System.Text;
 using Sandbox.Graphics.GUI;
 using VRageMath;
 
@@ -30,6 +32,14 @@ namespace Sandbox.Game.Gui
 			Controls.Add(label);
 			m_currentPosition.Y += ROW_HEIGHT * m_scale;
 			return label;
+		}
+
+		protected MyGuiControlButton AddButton(string text, Action<MyGuiControlButton> onClick)
+		{
+			var button = new MyGuiControlButton(m_currentPosition, text: new StringBuilder(text), onButtonClick: onClick);
+			Controls.Add(button);
+			m_currentPosition.Y += ROW_HEIGHT * m_scale;
+			return button;
 		}
 
 		/// <summary>

@@ -41,5 +41,12 @@ namespace Sandbox.Game.World
 			m_identities.TryGetValue(identityId, out identity);
 			return identity;
 		}
+
+		public MyPlayer GetPlayer(ulong clientId)
+		{
+			MyPlayer player;
+			m_players.TryGetValue(clientId, out player);
+			return player;
+		}
 	}
 }

@@ -1,11 +1,14 @@
 // Stand-in for the game's session: the loaded world's settings and its local player, as a new world has them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Sandbox.Game.Entities;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Multiplayer;
+using Sandbox.Game.SessionComponents;
 using Sandbox.Graphics.GUI;
 using VRage.Game;
+using VRage.Game.ObjectBuilders.Components.Contracts;
 using VRage.Input;
 
 namespace Sandbox.Game.World
@@ -89,6 +92,22 @@ namespace Sandbox.Game.World
 			NoFaction,
 			BlockTypeLimit,
 			MaxBlocksPerPlayer
+		}
+
+		private readonly List<object> m_components = new List<object> { new MySessionComponentEconomy() };
+
+		public Dictionary<long, MyFaction> Factions { get; } = new Dictionary<long, MyFaction>();
+
+		public MyGpsCollection Gpss { get; } = new MyGpsCollection();
+
+		/// <summary>
+		/// The local player's active contracts, as the loaded world saved them.
+		/// </summary>
+		public List<MyObjectBuilder_Contract> LocalPlayerActiveContracts { get; } = new List<MyObjectBuilder_Contract>();
+
+		public T GetComponent<T>() where T : class
+		{
+			return m_components.OfType<T>().FirstOrDefault();
 		}
 	}
 }

@@ -1,7 +1,7 @@
 // Stand-in for the game's common text ids: each id is its own name (no text table ships).
 using VRage.Utils;
 
-namespace Sandbox.Game.Localization
+namespace Sandbox.Game
 {
 	public static class MyCommonTexts
 	{
