@@ -15,7 +15,6 @@ using Sandbox.Game.Screens.Helpers;
 using Sandbox.Game.Screens.Helpers.RadialMenuActions;
 using Sandbox.Game.World;
 using Sandbox.Graphics.GUI;
-using SpaceEngineers.Game.GUI;
 using VRage.Game;
 using VRage.Game.Definitions;
 using VRage.Utils;
@@ -140,6 +139,12 @@ namespace Game.Tests
 			return new MyDlcDefinition { AppId = id, CanBuy = canBuy, ServiceFilter = services.Length == 0 ? null : services.ToList(), Badge = "Badge" + id, DisplayName = MyStringId.GetOrCompute("Addon" + id) };
 		}
 
+		// The badge helper's first-commit namespace is left unnamed here: the helper is found by its class name.
+		private static List<MyGuiControlDlcBadgeWall.MyBadge> GetBadges()
+		{
+			return (List<MyGuiControlDlcBadgeWall.MyBadge>)typeof(MyProgram).Assembly.GetTypes().Single(t => t.Name == "MyBadgeHelper").GetMethod("GetBadges").Invoke(null, null);
+		}
+
 		[Fact]
 		public void BadgesListAddOnsForSaleLockedUntilOwned()
 		{
@@ -147,12 +152,12 @@ namespace Game.Tests
 			MyDLCs.DLCs[11] = Dlc(11, true);
 			MyDLCs.DLCs[12] = Dlc(12, false);
 
-			MyGuiControlDlcBadgeWall.MyBadge badge = MyBadgeHelper.GetBadges().Single();
+			MyGuiControlDlcBadgeWall.MyBadge badge = GetBadges().Single();
 			Assert.Equal("Addon11", badge.DisplayName);
 			Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.Locked, badge.Status);
 
 			MyGameService.MarkDlcInstalled(11);
-			Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.Unlocked, MyBadgeHelper.GetBadges().Single().Status);
+			Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.Unlocked, GetBadges().Single().Status);
 		}
 
 		[Fact]
@@ -161,12 +166,12 @@ namespace Game.Tests
 			MyDLCs.DLCs.Clear();
 			MyDLCs.DLCs[21] = Dlc(21, true, "Other");
 			MyDLCs.DLCs[22] = Dlc(22, true, MyGameService.Service.ServiceName);
-			Assert.Equal(new uint[] { 22 }, MyBadgeHelper.GetBadges().Select(b => b.DLCId));
+			Assert.Equal(new uint[] { 22 }, GetBadges().Select(b => b.DLCId));
 
 			MyGameService.IsActive = false;
 			try
 			{
-				Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.Purchased, MyBadgeHelper.GetBadges().Single().Status);
+				Assert.Equal(MyGuiControlDlcBadgeWall.MyBannerStatus.Purchased, GetBadges().Single().Status);
 			}
 			finally
 			{

@@ -8,15 +8,10 @@ namespace VRage.Game
 	{
 		public float FoodConsumptionRate = 1f;
 		public int GridStorageMaxPerPlayer = 10;
-
 		public float GridStorageRetrievalTimeMultiplier = 1f;
-
 		public int GridStorageQueueLimit = 1;
-
 		public float GridStorageExpediteFactor = 0.5f;
-
 		public MyBlockLimitsEnabledEnum BlockLimitsEnabled = MyBlockLimitsEnabledEnum.GLOBALLY;
-
 		public int TotalPCU = 100000;
 		public bool AdaptiveSimulationQuality = true;
 		public float AssemblerEfficiencyMultiplier = 3f;
