@@ -125,7 +125,7 @@ namespace Sandbox.Definitions
 		/// </summary>
 		public T GetDefinition<T>(string subtypeName) where T : MyDefinitionBase
 		{
-			return m_definitions.Values.OfType<T>().FirstOrDefault(d => d.Id.SubtypeName == subtypeName);
+			return GetDefinitionsOfType<T>().FirstOrDefault(d => d.Id.SubtypeName == subtypeName);
 		}
 
 		/// <summary>
@@ -141,7 +141,7 @@ namespace Sandbox.Definitions
 		/// </summary>
 		public MyControllerSchemeDefinition GetControllerScheme(string name)
 		{
-			return GetDefinitionsOfType<MyControllerSchemeDefinition>().FirstOrDefault(s => s.Id.SubtypeName == name);
+			return GetDefinition<MyControllerSchemeDefinition>(name);
 		}
 
 		/// <summary>
@@ -167,7 +167,7 @@ namespace Sandbox.Definitions
 		/// </summary>
 		public MyContractTypeDefinition GetContractType(string subtypeName)
 		{
-			return GetDefinitionsOfType<MyContractTypeDefinition>().FirstOrDefault(d => d.Id.SubtypeName == subtypeName);
+			return GetDefinition<MyContractTypeDefinition>(subtypeName);
 		}
 	}
 }

@@ -53,16 +53,24 @@ namespace Sandbox.Game
 			MyFixedPoint removed = 0;
 			foreach (MyPhysicalInventoryItem item in m_items.Where(i => i.Content.GetId() == contentId).ToList())
 			{
-				MyFixedPoint part = MyFixedPoint.Min(item.Amount, amount - removed);
-				item.Amount -= part;
-				removed += part;
-				if (item.Amount <= 0)
-					m_items.Remove(item);
-				OnContentChanged(item, -part);
+				removed += RemoveFromItem(item, amount - removed);
 				if (removed >= amount)
 					break;
 			}
 			return removed;
+		}
+
+		/// <summary>
+		/// Takes up to the amount from the stack, drops the stack when it is empty; returns what was taken.
+		/// </summary>
+		private MyFixedPoint RemoveFromItem(MyPhysicalInventoryItem item, MyFixedPoint amount)
+		{
+			MyFixedPoint part = MyFixedPoint.Min(item.Amount, amount);
+			item.Amount -= part;
+			if (item.Amount <= 0)
+				m_items.Remove(item);
+			OnContentChanged(item, -part);
+			return part;
 		}
 
 		private void OnContentChanged(MyPhysicalInventoryItem item, MyFixedPoint change)
@@ -100,13 +108,8 @@ namespace Sandbox.Game
 		public void RemoveItems(uint itemId, MyFixedPoint? amount = null)
 		{
 			MyPhysicalInventoryItem item = m_items.FirstOrDefault(i => i.ItemId == itemId);
-			if (item == null)
-				return;
-			MyFixedPoint part = MyFixedPoint.Min(item.Amount, amount ?? item.Amount);
-			item.Amount -= part;
-			if (item.Amount <= 0)
-				m_items.Remove(item);
-			OnContentChanged(item, -part);
+			if (item != null)
+				RemoveFromItem(item, amount ?? item.Amount);
 		}
 
 		public bool RemoveEntityOnEmpty { get; set; }

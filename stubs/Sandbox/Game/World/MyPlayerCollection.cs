@@ -16,8 +16,7 @@ namespace Sandbox.Game.World
 
 		public long TryGetIdentityId(ulong clientId)
 		{
-			MyPlayer player;
-			return m_players.TryGetValue(clientId, out player) ? player.Identity.IdentityId : 0;
+			return GetPlayer(clientId)?.Identity.IdentityId ?? 0;
 		}
 
 		public MyPlayer TryGetPlayer(long identityId)
