@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using EmptyKeys.UserInterface.Mvvm;
 using Sandbox.Definitions;
+using Sandbox.Engine.Networking;
 using Sandbox.Engine.Utils;
 using Sandbox.Game;
 using Sandbox.Game.World;
@@ -41,6 +42,7 @@ namespace Sandbox
 		{
 			MyFileSystem.Init(Path.Combine(AppContext.BaseDirectory, "Content"));
 			MyDefinitionManager.Static.LoadData(MyModContext.BaseGame.ModPathData);
+			MyGameService.Init();
 			MySession.Start();
 			ServiceManager.Instance.AddService<IMyGuiScreenFactoryService>(new MyGuiScreenFactoryService());
 			MySandboxGame.Config = new MyConfig();

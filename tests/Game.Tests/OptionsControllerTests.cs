@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -58,8 +59,10 @@ namespace Game.Tests
 
 		private MyGuiControlButton Button(string text) => m_screen.Controls.OfType<MyGuiControlButton>().Last(b => b.Text == text);
 
-		private MyGuiControlButton UseButton => m_screen.Controls.OfType<MyGuiControlScrollablePanel>()
-			.SelectMany(p => ((MyGuiControlParent)p.ScrolledControl).Controls).OfType<MyGuiControlButton>().Last();
+		private IEnumerable<MyGuiControlButton> PanelButtons => m_screen.Controls.OfType<MyGuiControlScrollablePanel>()
+			.SelectMany(p => ((MyGuiControlParent)p.ScrolledControl).Controls).OfType<MyGuiControlButton>();
+
+		private MyGuiControlButton UseButton => PanelButtons.Last();
 
 		private static string UseBinding => MyControllerHelper.TryGetControl(MySpaceBindingCreator.CX_BASE, MyControlsSpace.USE).ToString();
 
@@ -97,6 +100,20 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void EscapeAfterARebindRestoresTheBindingAndCloses()
+		{
+			Open();
+			UseButton.PressButton();
+			Tap(MyJoystickButtonsEnum.J10);
+
+			MyInput.Static.SetPressed(MyKeys.Escape, true);
+			Frames(1);
+
+			Assert.Equal("J01", UseBinding);
+			Assert.DoesNotContain(m_screen, MyGuiSandbox.Screens);
+		}
+
+		[Fact]
 		public void HoldingCancelForTwoSecondsClosesTheAssignBoxWithoutBinding()
 		{
 			Open();
@@ -125,6 +142,20 @@ namespace Game.Tests
 			Answer(MyGuiScreenMessageBox.ResultEnum.YES);
 			Frames(1);
 			Assert.Equal("J04", UseButton.Text);
+		}
+
+		[Fact]
+		public void TheSameActionOfAnotherContextOnTheButtonAsksFirst()
+		{
+			MyControllerHelper.AddControl(MySpaceBindingCreator.CX_CHARACTER, MyControlsSpace.USE, MyJoystickButtonsEnum.J10);
+			Open();
+			PanelButtons.Single(b => b.Text == "J01").PressButton();
+
+			Tap(MyJoystickButtonsEnum.J10);
+			Answer(MyGuiScreenMessageBox.ResultEnum.YES);
+			Frames(1);
+
+			Assert.Equal("J10", UseBinding);
 		}
 
 		[Fact]

@@ -117,6 +117,24 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void YesStoresTheGridThatTheBoxNamedAfterTheSelectionChanged()
+		{
+			MyCubeGrid beta = AddGrid("Beta");
+			MyCubeGrid alpha = AddGrid("Alpha");
+			MyGridStorageViewModel storage = Open();
+			MyActiveGridsViewModel active = storage.ActiveGridsViewModel;
+			storage.GridStorageTabsCommand.Execute("2");
+			active.SelectedItem = active.GridItems.Single(g => g.Name == "Beta");
+			storage.FunctionCommand.Execute(null);
+
+			active.SelectedItem = active.GridItems.Single(g => g.Name == "Alpha");
+			Yes();
+
+			Assert.False(InWorld(beta));
+			Assert.True(InWorld(alpha));
+		}
+
+		[Fact]
 		public void AGridThatTheValidationRefusesShowsTheErrorAndIsNotStored()
 		{
 			MyCubeGrid other = AddGrid("Other", owner: 2);

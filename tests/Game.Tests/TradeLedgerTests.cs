@@ -73,6 +73,43 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PlayerStoresAreFoundOnlyWhenSwitchedOnAndTheirMarkerIsNamedAfterTheStore()
+		{
+			var store = new MyStoreBlock { Name = "Corner shop", Position = new Vector3D(0, 0, 500) };
+			store.StoreItems.Add(new MyStoreItem { Id = 9, Item = m_plate, Amount = 5, PricePerUnit = 100 });
+			MySession.Static.PlayerStores.Add(store);
+			MyMarketWatchViewModel market = Search(1);
+
+			market.SelectedMarketItem = Assert.Single(market.SearchResults);
+			market.CreateGPSMarkerCommand.Execute(null);
+			var gpss = new List<MyGps>();
+			MySession.Static.Gpss.GetGpsList(MySession.Static.LocalPlayerId, gpss);
+			Assert.Equal("Corner shop", gpss.Single().Name);
+
+			market.IsPlayerStoresSearchEnabled = false;
+			market.SearchCommand.Execute(null);
+			Assert.Empty(market.SearchResults);
+		}
+
+		[Fact]
+		public void StationBonusesLowerOffersAndRaiseOrdersBeforeSorting()
+		{
+			MyFactionStation bonus = Station(1, new Vector3D(1000, 0, 0), "Plate", 100);
+			bonus.OffersBonus = 0.3f;
+			bonus.OrdersBonus = 0.5f;
+			bonus.StoreItems.Add(new MyStoreItem { Id = 11, Item = m_plate, StoreItemType = MyStoreItemTypes.Order, Amount = 10, PricePerUnit = 60 });
+			MyFactionStation plain = Station(2, new Vector3D(2000, 0, 0), "Plate", 80);
+			plain.StoreItems.Add(new MyStoreItem { Id = 12, Item = m_plate, StoreItemType = MyStoreItemTypes.Order, Amount = 10, PricePerUnit = 70 });
+			MyMarketWatchViewModel market = Search(1, bonus, plain);
+
+			Assert.Equal(new[] { 70, 80 }, market.SearchResults.Select(r => r.PricePerUnit));
+
+			market.SelectedListingTypesIndex = 0;
+			market.SearchCommand.Execute(null);
+			Assert.Equal(new[] { 90, 70 }, market.SearchResults.Select(r => r.PricePerUnit));
+		}
+
+		[Fact]
 		public void OrdersListHighestPriceFirstAndAColumnClickSortsByIt()
 		{
 			MyMarketWatchViewModel market = Search(0, Station(1, new Vector3D(3000, 0, 0), "Plate", 70, MyStoreItemTypes.Order), Station(2, new Vector3D(1000, 0, 0), "Plate", 60, MyStoreItemTypes.Order), Station(3, new Vector3D(2000, 0, 0), "Plate", 80));

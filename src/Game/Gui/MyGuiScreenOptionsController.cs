@@ -1497,7 +1497,7 @@ namespace Sandbox.Game.Gui
                 foreach (var control in controlsAlreadySet)
                 {
                     // Skips the control being set so the warning lists only the other controls.
-                    if (control.ControlId == m_controlId)
+                    if (control.Context == m_context && control.ControlId == m_controlId)
                         continue;
 
                     var contextId = MyControllerHelper.GetContextNameLocalizationId(control.Context);

@@ -73,8 +73,8 @@ namespace Sandbox.Game.Screens.Models
             MyValueFormatter.AppendDistanceInBestUnit((float)item.Distance, sb);
             var distanceFormatted = sb.ToString();
 
-            // Blank or whitespace names are replaced by a localized unknown text, both in the
-            // tooltip and in the stored name.
+            // Blank or whitespace names are replaced by a localized unknown text in the tooltip;
+            // the stored station name stays as given.
             var stationName = string.IsNullOrWhiteSpace(item.StationName) ? MyTexts.GetString(MySpaceTexts.MarketWatchTab_ItemTooltip_Unknown) : item.StationName;
             var tooltipTextStation = string.Format(MyTexts.GetString(MySpaceTexts.MarketWatchTab_ItemTooltip_Station), stationName);
 
@@ -93,7 +93,7 @@ namespace Sandbox.Game.Screens.Models
             TooltipTextStation = tooltipTextStation;
             TooltipTextBlock = tooltipTextBlock;
             Position = item.StationGridPosition;
-            StationName = stationName;
+            StationName = item.StationName;
             StoreName = storeName;
             FactionName = item.FactionName;
             Amount = item.StoreItem.Amount;

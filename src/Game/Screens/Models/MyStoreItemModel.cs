@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 using EmptyKeys.UserInterface.Mvvm;
 using Sandbox.Definitions;
@@ -71,9 +72,16 @@ namespace Sandbox.Game.Screens.Models
             return true;
         }
 
+        /// <summary>
+        /// Sets the type and the price with the station's bonus, in the player's favour: an order
+        /// pays more, an offer costs less.
+        /// </summary>
         public void SetStoreItemTypeData(MyStoreItem storeItem, float offerBonus, float orderBonus)
         {
+            StoreItemType = storeItem.StoreItemType;
             IsOffer = storeItem.StoreItemType == MyStoreItemTypes.Offer;
+            float bonus = IsOffer ? -offerBonus : orderBonus;
+            PricePerUnit = (int)Math.Round(storeItem.PricePerUnit * (1 + bonus));
         }
     }
 }

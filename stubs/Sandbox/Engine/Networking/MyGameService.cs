@@ -16,6 +16,14 @@ namespace Sandbox.Engine.Networking
 			return m_installedDlcs.Contains(dlcId);
 		}
 
+		/// <summary>
+		/// A boot starts the store with nothing owned.
+		/// </summary>
+		public static void Init()
+		{
+			m_installedDlcs.Clear();
+		}
+
 		public static void MarkDlcInstalled(uint dlcId)
 		{
 			m_installedDlcs.Add(dlcId);

@@ -33,8 +33,8 @@ namespace Sandbox.Game.World
 		/// <summary>
 		/// The market search that would go to the server (single player: it runs at once): the store
 		/// items of the factions' stations that list the item, each with its station, and the
-		/// economy's last tick. areOffers is the player's side: a player's offer sells to a station's
-		/// order. No player stores are held here.
+		/// economy's last tick, and when asked, those of the players' stores, each with its store name.
+		/// areOffers is the player's side: a player's offer sells to a station's order.
 		/// </summary>
 		public void RequestMarketWatchItems(Action<List<MyMarketWatchItem>, double> callback, MyDefinitionId id, bool areOffers, bool includePlayerStores)
 		{
@@ -50,6 +50,17 @@ namespace Sandbox.Game.World
 					{
 						if (storeItem.Item == id && storeItem.StoreItemType == listingType)
 							result.Add(new MyMarketWatchItem(storeItem, Vector3D.Distance(playerPosition, station.Position), station.Position, station.Name, faction.Name, stats.OffersBonus, stats.OrdersBonus));
+					}
+				}
+			}
+			if (includePlayerStores)
+			{
+				foreach (MyStoreBlock store in MySession.Static.PlayerStores)
+				{
+					foreach (MyStoreItem storeItem in store.StoreItems)
+					{
+						if (storeItem.Item == id && storeItem.StoreItemType == listingType)
+							result.Add(new MyMarketWatchItem(storeItem, Vector3D.Distance(playerPosition, store.Position), store.Position, null, null, 0, 0) { StoreName = store.Name });
 					}
 				}
 			}

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox.Game.Entities;
+using Sandbox.Game.Entities.Blocks;
 using Sandbox.Game.Entities.Character;
 using Sandbox.Game.Multiplayer;
 using Sandbox.Game.SessionComponents;
@@ -28,13 +29,13 @@ namespace Sandbox.Game.World
 		public int GameplayFrameCounter { get; private set; }
 
 		/// <summary>
-		/// One game frame: game time advances a sixtieth of a second, the game systems that run on
+		/// One game frame: game time is the frame count over 60, the game systems that run on
 		/// their own update, then the open screens take the input and update.
 		/// </summary>
 		public void Update()
 		{
 			GameplayFrameCounter++;
-			ElapsedGameTime += TimeSpan.FromSeconds(1.0 / 60);
+			ElapsedGameTime = TimeSpan.FromSeconds(GameplayFrameCounter / 60.0);
 			OnUpdate?.Invoke();
 			MyInput.Static.Update();
 			MyGuiSandbox.HandleInput();
@@ -99,6 +100,11 @@ namespace Sandbox.Game.World
 		public Dictionary<long, MyFaction> Factions { get; } = new Dictionary<long, MyFaction>();
 
 		public MyGpsCollection Gpss { get; } = new MyGpsCollection();
+
+		/// <summary>
+		/// The store blocks that players built in the world.
+		/// </summary>
+		public List<MyStoreBlock> PlayerStores { get; } = new List<MyStoreBlock>();
 
 		/// <summary>
 		/// The local player's active contracts, as the loaded world saved them.

@@ -2,6 +2,7 @@
 using System;
 using VRageMath;
 using VRage;
+using VRage.Input;
 using VRage.Utils;
 
 namespace Sandbox.Graphics.GUI
@@ -42,8 +43,13 @@ namespace Sandbox.Graphics.GUI
 			return State != MyGuiScreenState.CLOSED;
 		}
 
+		/// <summary>
+		/// A new press of Escape, or of the gamepad's cancel, backs out of a screen that closes on it.
+		/// </summary>
 		public virtual void HandleInput(bool receivedFocusInThisUpdate)
 		{
+			if (m_closeOnEsc && (MyInput.Static.IsNewKeyPressed(MyKeys.Escape) || MyControllerHelper.IsControl(MyControllerHelper.CX_GUI, MyControlsGUI.CANCEL, MyControlStateType.NEW_PRESSED)))
+				Canceling();
 		}
 
 		public virtual void OnAdded()

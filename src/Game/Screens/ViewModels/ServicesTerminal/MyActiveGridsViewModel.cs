@@ -80,8 +80,8 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
         {
             if (SelectedItem != null)
             {
-                // Captured here because the dialog text is built from this model; the store calls
-                // below read SelectedItem again at reply time.
+                // Captured here because the dialog text is built from this model and the store
+                // calls below use it too: the selection may change before the player answers.
                 MyGridStorageItemModel model = SelectedItem;
 
                 // None means storable as is; OkDropInventory means storable but the inventory is
@@ -97,9 +97,7 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
                                 if (reply != MyGuiScreenMessageBox.ResultEnum.YES)
                                     return;
 
-                                // Uses SelectedItem as it is when the player answers, not the
-                                // captured model.
-                                m_gridStorageEntityProxy.TryStoreGridClient(SelectedItem.EntityId);
+                                m_gridStorageEntityProxy.TryStoreGridClient(model.EntityId);
                                 // Preventing from onetime double clicks, and giving it some time for the operation to finish
                                 BigButtonEnabled = false;
                             });
@@ -113,7 +111,7 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
                                 if (reply != MyGuiScreenMessageBox.ResultEnum.YES)
                                     return;
 
-                                m_gridStorageEntityProxy.TryStoreGridClient(SelectedItem.EntityId);
+                                m_gridStorageEntityProxy.TryStoreGridClient(model.EntityId);
                                 // Preventing from onetime double clicks, and giving it some time for the operation to finish
                                 BigButtonEnabled = false;
                             });

@@ -291,8 +291,8 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
             // Storing the model, so we can remove it from the list if the offer is accepted
             m_quoteGrid = SelectedGrid;
             // Generate is disabled until the reply arrives, which blocks duplicate requests.
-            m_salvageComponent.RequestQuote(OnQuoteResponse, SelectedGrid.GridEntityId);
             IsGenerateEnabled = false;
+            m_salvageComponent.RequestQuote(OnQuoteResponse, SelectedGrid.GridEntityId);
         }
 
         private void OnQuoteResponse(MyObjectBuilder_SalvageServiceQuote quote)
