@@ -5,7 +5,7 @@ using VRage.Network;
 namespace Sandbox.Definitions
 {
 	/// <summary>
-	/// 
+	/// An agent bot's definition, as the bot definition loads it.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_AgentDefinition))]
 	public class MyAgentDefinition : MyBotDefinition

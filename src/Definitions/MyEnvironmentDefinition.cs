@@ -12,7 +12,7 @@ namespace Sandbox.Definitions
 	public partial class MyEnvironmentDefinition : MyDefinitionBase
 	{
 		/// <summary>
-		/// Runs after loading over the definitions that this attribute registers; these need no merging.
+		/// Named by the type attribute; the definition manager does not run it, as there is nothing to post-process.
 		/// </summary>
 		public class Postprocessor
 		{

@@ -14,7 +14,7 @@ namespace Sandbox.Definitions
     public partial class MyPhysicalModelDefinition : MyDefinitionBase
     {
         /// <summary>
-        /// Runs after loading over the definitions that this attribute registers; these need no merging.
+        /// Named by the type attribute; the definition manager does not run it, as there is nothing to post-process.
         /// </summary>
         public class Postprocessor
         {

@@ -5,7 +5,7 @@ using VRage.Network;
 namespace Sandbox.Definitions
 {
 	/// <summary>
-	/// 
+	/// A ship controller block's definition, as the block definition loads it.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_ShipControllerDefinition))]
 	public class MyShipControllerDefinition : MyCubeBlockDefinition

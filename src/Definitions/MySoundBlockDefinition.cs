@@ -5,7 +5,7 @@ using VRage.Network;
 namespace Sandbox.Definitions
 {
 	/// <summary>
-	/// 
+	/// A sound block's definition, as the block definition loads it.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_SoundBlockDefinition))]
 	public class MySoundBlockDefinition : MyCubeBlockDefinition

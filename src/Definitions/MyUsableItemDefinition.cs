@@ -5,7 +5,7 @@ using VRage.Network;
 namespace Sandbox.Definitions
 {
 	/// <summary>
-	/// 
+	/// A usable item's definition, as the physical item definition loads it.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_UsableItemDefinition))]
 	public class MyUsableItemDefinition : MyPhysicalItemDefinition

@@ -5,7 +5,7 @@ using VRage.Network;
 namespace Sandbox.Definitions
 {
 	/// <summary>
-	/// 
+	/// A voxel material's definition; only the base definition's data is read.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_VoxelMaterialDefinition))]
 	public class MyVoxelMaterialDefinition : MyDefinitionBase

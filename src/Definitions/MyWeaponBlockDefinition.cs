@@ -5,7 +5,7 @@ using VRage.Network;
 namespace Sandbox.Definitions
 {
 	/// <summary>
-	/// 
+	/// A weapon block's definition, as the block definition loads it.
 	/// </summary>
 	[MyDefinitionType(typeof(MyObjectBuilder_WeaponBlockDefinition))]
 	public class MyWeaponBlockDefinition : MyCubeBlockDefinition

@@ -58,8 +58,6 @@ namespace VRage
 
 		public static MyFixedPoint Max(MyFixedPoint a, MyFixedPoint b) => a > b ? a : b;
 
-		public int ToIntSafe() => (int)this;
-
 		public int CompareTo(MyFixedPoint other) => RawValue.CompareTo(other.RawValue);
 
 		public override bool Equals(object obj) => obj is MyFixedPoint other && other.RawValue == RawValue;

@@ -15,9 +15,7 @@ namespace VRageMath
 		public static readonly Color Red = new Color(255, 0, 0);
 		public static readonly Color Green = new Color(0, 128, 0);
 		public static readonly Color Yellow = new Color(255, 255, 0);
-		public static readonly Color Orange = new Color(255, 165, 0);
 		public static readonly Color DarkOrange = new Color(255, 140, 0);
-		public static readonly Color Cyan = new Color(0, 255, 255);
 		public static readonly Color Purple = new Color(128, 0, 128);
 		public static readonly Color Pink = new Color(255, 192, 203);
 		public static readonly Color CornflowerBlue = new Color(100, 149, 237);
@@ -101,44 +99,6 @@ namespace VRageMath
 	/// </summary>
 	public static class ColorExtensions
 	{
-		/// <summary>
-		/// Hue, saturation and value of a colour, each 0..1 (hue 1 is a full turn of 360 degrees).
-		/// Alpha is ignored.
-		/// </summary>
-		public static Vector3 ColorToHSV(this Color color)
-		{
-			float r = color.R / 255f;
-			float g = color.G / 255f;
-			float b = color.B / 255f;
-			float max = Math.Max(r, Math.Max(g, b));
-			float min = Math.Min(r, Math.Min(g, b));
-			float delta = max - min;
-
-			float hue = 0f;
-			if (delta > 0f)
-			{
-				if (max == r)
-				{
-					hue = (g - b) / delta;
-				}
-				else if (max == g)
-				{
-					hue = 2f + (b - r) / delta;
-				}
-				else
-				{
-					hue = 4f + (r - g) / delta;
-				}
-				hue /= 6f;
-				if (hue < 0f)
-				{
-					hue += 1f;
-				}
-			}
-			float saturation = max > 0f ? delta / max : 0f;
-			return new Vector3(hue, saturation, max);
-		}
-
 		/// <summary>
 		/// Parses "#RRGGBB" or "#RRGGBBAA" (the '#' is optional) into a colour; six digits give an
 		/// opaque colour. Throws FormatException for any other form.

@@ -24,14 +24,6 @@ namespace VRageMath
 		}
 
 		/// <summary>
-		/// Linear interpolation: value1 at amount 0, value2 at amount 1.
-		/// </summary>
-		public static float Lerp(float value1, float value2, float amount)
-		{
-			return value1 + (value2 - value1) * amount;
-		}
-
-		/// <summary>
 		/// Logarithmic interpolation: amount1 at value 0, amount2 at value 1, and the geometric
 		/// mean at value 0.5. Both amounts must be positive.
 		/// </summary>

@@ -97,23 +97,6 @@ namespace VRageMath
 		}
 
 		/// <summary>
-		/// Rotation whose Forward is <paramref name="dir"/> and whose Up is as close to
-		/// <paramref name="up"/> as possible; no translation.
-		/// </summary>
-		public static MatrixD CreateFromDir(Vector3D dir, Vector3D up)
-		{
-			return CreateWorld(Vector3D.Zero, dir, up);
-		}
-
-		/// <summary>
-		/// Rotation by roll about Z, then pitch about X, then yaw about Y (angles in radians).
-		/// </summary>
-		public static MatrixD CreateFromYawPitchRoll(double yaw, double pitch, double roll)
-		{
-			return CreateRotationZ(roll) * CreateRotationX(pitch) * CreateRotationY(yaw);
-		}
-
-		/// <summary>
 		/// Scale, then rotate by <paramref name="orientation"/>, then move to
 		/// <paramref name="position"/>.
 		/// </summary>
@@ -138,39 +121,6 @@ namespace VRageMath
 				2.0 * (xy - zw), 1.0 - 2.0 * (xx + zz), 2.0 * (yz + xw), 0.0,
 				2.0 * (xz + yw), 2.0 * (yz - xw), 1.0 - 2.0 * (xx + yy), 0.0,
 				0.0, 0.0, 0.0, 1.0);
-		}
-
-		private static MatrixD CreateRotationX(double angle)
-		{
-			double c = Math.Cos(angle), s = Math.Sin(angle);
-			MatrixD m = Identity;
-			m.M22 = c;
-			m.M23 = s;
-			m.M32 = -s;
-			m.M33 = c;
-			return m;
-		}
-
-		private static MatrixD CreateRotationY(double angle)
-		{
-			double c = Math.Cos(angle), s = Math.Sin(angle);
-			MatrixD m = Identity;
-			m.M11 = c;
-			m.M13 = -s;
-			m.M31 = s;
-			m.M33 = c;
-			return m;
-		}
-
-		private static MatrixD CreateRotationZ(double angle)
-		{
-			double c = Math.Cos(angle), s = Math.Sin(angle);
-			MatrixD m = Identity;
-			m.M11 = c;
-			m.M12 = s;
-			m.M21 = -s;
-			m.M22 = c;
-			return m;
 		}
 
 		/// <summary>
@@ -250,7 +200,6 @@ namespace VRageMath
 		/// <summary>
 		/// Applies <paramref name="a"/> first, then <paramref name="b"/>.
 		/// </summary>
-		public static Matrix operator *(Matrix a, Matrix b) => (Matrix)((MatrixD)a * (MatrixD)b);
 		public static bool operator ==(Matrix a, Matrix b) => (MatrixD)a == (MatrixD)b;
 		public static bool operator !=(Matrix a, Matrix b) => !(a == b);
 
@@ -290,61 +239,6 @@ namespace VRageMath
 		/// The world direction of the local Up (+Y) axis after this rotation.
 		/// </summary>
 		public Vector3 Up => Vector3.Transform(Vector3.Up, this);
-
-		/// <summary>
-		/// Rotation that turns the local Forward and Up axes onto <paramref name="forward"/> and
-		/// <paramref name="up"/> (up is made perpendicular to forward first).
-		/// </summary>
-		public static Quaternion CreateFromForwardUp(Vector3 forward, Vector3 up)
-		{
-			return CreateFromRotationMatrix(MatrixD.CreateWorld(Vector3D.Zero, forward, up));
-		}
-
-		/// <summary>
-		/// Rotation part of a matrix whose upper 3x3 block is orthonormal.
-		/// </summary>
-		public static Quaternion CreateFromRotationMatrix(MatrixD m)
-		{
-			double trace = m.M11 + m.M22 + m.M33;
-			double x, y, z, w;
-			if (trace > 0.0)
-			{
-				double s = Math.Sqrt(trace + 1.0);
-				w = 0.5 * s;
-				s = 0.5 / s;
-				x = (m.M23 - m.M32) * s;
-				y = (m.M31 - m.M13) * s;
-				z = (m.M12 - m.M21) * s;
-			}
-			else if (m.M11 >= m.M22 && m.M11 >= m.M33)
-			{
-				double s = Math.Sqrt(1.0 + m.M11 - m.M22 - m.M33);
-				double inv = 0.5 / s;
-				x = 0.5 * s;
-				y = (m.M12 + m.M21) * inv;
-				z = (m.M13 + m.M31) * inv;
-				w = (m.M23 - m.M32) * inv;
-			}
-			else if (m.M22 > m.M33)
-			{
-				double s = Math.Sqrt(1.0 + m.M22 - m.M11 - m.M33);
-				double inv = 0.5 / s;
-				x = (m.M21 + m.M12) * inv;
-				y = 0.5 * s;
-				z = (m.M32 + m.M23) * inv;
-				w = (m.M31 - m.M13) * inv;
-			}
-			else
-			{
-				double s = Math.Sqrt(1.0 + m.M33 - m.M11 - m.M22);
-				double inv = 0.5 / s;
-				x = (m.M31 + m.M13) * inv;
-				y = (m.M32 + m.M23) * inv;
-				z = 0.5 * s;
-				w = (m.M12 - m.M21) * inv;
-			}
-			return new Quaternion((float)x, (float)y, (float)z, (float)w);
-		}
 
 		public static bool operator ==(Quaternion a, Quaternion b) => a.X == b.X && a.Y == b.Y && a.Z == b.Z && a.W == b.W;
 		public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);

@@ -114,20 +114,6 @@ namespace VRageMath
 		}
 
 		/// <summary>
-		/// The part of <paramref name="vector"/> perpendicular to <paramref name="direction"/>
-		/// (the vector minus its projection onto the direction).
-		/// </summary>
-		public static Vector3 Reject(Vector3 vector, Vector3 direction)
-		{
-			float lengthSquared = direction.LengthSquared();
-			if (lengthSquared == 0f)
-			{
-				return vector;
-			}
-			return vector - direction * (Dot(vector, direction) / lengthSquared);
-		}
-
-		/// <summary>
 		/// A unit vector perpendicular to <paramref name="v"/>.
 		/// </summary>
 		public static Vector3 CalculatePerpendicularVector(Vector3 v)
@@ -206,16 +192,6 @@ namespace VRageMath
 		}
 
 		/// <summary>
-		/// A unit-length copy of this vector; a zero vector stays zero.
-		/// </summary>
-		public Vector3D Normalized()
-		{
-			Vector3D copy = this;
-			copy.Normalize();
-			return copy;
-		}
-
-		/// <summary>
 		/// False if any component is NaN or infinite.
 		/// </summary>
 		public bool IsValid() => double.IsFinite(X) && double.IsFinite(Y) && double.IsFinite(Z);
@@ -271,17 +247,6 @@ namespace VRageMath
 				v.X * m.M11 + v.Y * m.M21 + v.Z * m.M31 + m.M41,
 				v.X * m.M12 + v.Y * m.M22 + v.Z * m.M32 + m.M42,
 				v.X * m.M13 + v.Y * m.M23 + v.Z * m.M33 + m.M43);
-		}
-
-		/// <summary>
-		/// Transforms a direction by a matrix (translation ignored).
-		/// </summary>
-		public static Vector3D TransformNormal(Vector3D v, MatrixD m)
-		{
-			return new Vector3D(
-				v.X * m.M11 + v.Y * m.M21 + v.Z * m.M31,
-				v.X * m.M12 + v.Y * m.M22 + v.Z * m.M32,
-				v.X * m.M13 + v.Y * m.M23 + v.Z * m.M33);
 		}
 
 		public static implicit operator Vector3D(Vector3 v) => new Vector3D(v.X, v.Y, v.Z);

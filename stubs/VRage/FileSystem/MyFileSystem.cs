@@ -25,11 +25,6 @@ namespace VRage.FileSystem
 			return Directory.Exists(path);
 		}
 
-		public static bool FileExists(string path)
-		{
-			return File.Exists(path);
-		}
-
 		/// <summary>
 		/// The program's user-data folder, beside the Content folder.
 		/// </summary>

@@ -8,10 +8,6 @@ namespace VRage.Game
 	{
 		public static readonly MyModContext BaseGame = new MyModContext();
 
-		public string ModName;
-
 		public string ModPathData => Path.Combine(MyFileSystem.ContentPath, "Data");
-
-		public bool IsBaseGame => this == BaseGame;
 	}
 }

@@ -27,11 +27,6 @@ namespace VRage.Utils
 			WriteLine(severity + ": " + (args == null || args.Length == 0 ? format : string.Format(format, args)));
 		}
 
-		public void WriteLineAndConsole(string message)
-		{
-			WriteLine(message);
-		}
-
 		public void WriteToLogAndAssert(string message)
 		{
 			WriteLine(message);

@@ -23,7 +23,10 @@ namespace EmptyKeys.UserInterface.Input
 			m_canExecute = canExecute;
 		}
 
-		public event EventHandler CanExecuteChanged;
+		/// <summary>
+		/// Nothing here asks the commands again, so this is never raised.
+		/// </summary>
+		public event EventHandler CanExecuteChanged { add { } remove { } }
 
 		public bool CanExecute(object parameter)
 		{
@@ -47,7 +50,10 @@ namespace EmptyKeys.UserInterface.Input
 			m_canExecute = canExecute;
 		}
 
-		public event EventHandler CanExecuteChanged;
+		/// <summary>
+		/// Nothing here asks the commands again, so this is never raised.
+		/// </summary>
+		public event EventHandler CanExecuteChanged { add { } remove { } }
 
 		public bool CanExecute(object parameter)
 		{

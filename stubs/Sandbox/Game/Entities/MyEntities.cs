@@ -17,8 +17,6 @@ namespace Sandbox.Game.Entities
 	{
 		private static readonly HashSet<MyEntity> m_entities = new HashSet<MyEntity>();
 
-		public static event Action<MyEntity> OnEntityCreate;
-
 		public static void Add(MyEntity entity, bool insertIntoScene = true)
 		{
 			if (entity.EntityId == 0)
@@ -29,9 +27,11 @@ namespace Sandbox.Game.Entities
 				entity.OnAddedToScene(null);
 		}
 
+		/// <summary>
+		/// Nothing in this program listens for created entities.
+		/// </summary>
 		public static void RaiseEntityCreated(MyEntity entity)
 		{
-			OnEntityCreate?.Invoke(entity);
 		}
 
 		public static MyEntity GetEntityById(long entityId)

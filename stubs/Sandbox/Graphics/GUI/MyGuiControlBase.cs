@@ -46,7 +46,10 @@ namespace Sandbox.Graphics.GUI
 
 		public MyStringId GamepadHelpTextId { get; set; }
 
-		public event Action<MyGuiControlBase, bool> MouseOverChanged;
+		/// <summary>
+		/// No mouse moves over a control here, so this is never raised.
+		/// </summary>
+		public event Action<MyGuiControlBase, bool> MouseOverChanged { add { } remove { } }
 
 		public event Action<MyGuiControlBase, bool> FocusChanged;
 

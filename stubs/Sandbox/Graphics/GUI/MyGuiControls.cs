@@ -5,11 +5,6 @@ namespace Sandbox.Graphics.GUI
 {
 	public class MyGuiControls : Collection<MyGuiControlBase>
 	{
-		public void AddWeak(MyGuiControlBase control)
-		{
-			Add(control);
-		}
-
 		/// <summary>
 		/// Adds the control at the index; a negative index adds it last.
 		/// </summary>

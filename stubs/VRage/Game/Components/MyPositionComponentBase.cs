@@ -16,11 +16,6 @@ namespace VRage.Game.Components
 			return m_worldMatrix.Translation;
 		}
 
-		public void SetPosition(Vector3D position)
-		{
-			m_worldMatrix.Translation = position;
-		}
-
 		public void SetWorldMatrix(MatrixD worldMatrix, object source = null, bool forceUpdate = false, bool updateChildren = true, bool updateLocal = true)
 		{
 			m_worldMatrix = worldMatrix;
