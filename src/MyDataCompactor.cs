@@ -130,7 +130,7 @@ namespace Sandbox
 			var sbcbFileNames = sbcbFiles.Select(a => Path.GetFileNameWithoutExtension(a) + ".sbc").ToList();
 
 			//Exclude sbc files that are compiled ( have a sbc5 ); 
-			sbcFiles = sbcFiles.Where(a => !sbcbFileNames.Where(b => a.Contains(b)).Any()).ToList();
+			sbcFiles = sbcFiles.Where(a => !sbcbFileNames.Contains(Path.GetFileName(a))).ToList();
 
 			if (fiteredNames != null)
 			{

@@ -40,6 +40,28 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ACompiledFileLeavesOutOnlyTheDataFileOfItsOwnName()
+		{
+			string data = Path.Combine(AppContext.BaseDirectory, "Content", "Data");
+			string[] compiled = { Path.Combine(data, "Schemes.sbcb5"), Path.Combine(data, "Economy.sbcb5") };
+			try
+			{
+				foreach (string file in compiled)
+					File.WriteAllText(file, "");
+				Assert.Equal(0, MyProgram.Main(new[] { "-compactdatafiles", m_output }));
+			}
+			finally
+			{
+				foreach (string file in compiled)
+					File.Delete(file);
+			}
+
+			string[] session = DefinitionTypes(Path.Combine(m_output, "SessionData.sbc"));
+			Assert.Contains("MyObjectBuilder_ControllerSchemeDefinition", session);
+			Assert.DoesNotContain("MyObjectBuilder_FactionTypeDefinition", session);
+		}
+
+		[Fact]
 		public void MissingOutputFolderReturnsMinusOne()
 		{
 			Assert.Equal(-1, MyProgram.Main(new[] { "-compactdatafiles", Path.Combine(m_output, "missing") }));

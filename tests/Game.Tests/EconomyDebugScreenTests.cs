@@ -1,8 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using Sandbox;
+using Sandbox.Engine.Multiplayer;
 using Sandbox.Game.Entities.Blocks;
 using Sandbox.Game.Gui;
+using Sandbox.Game.Multiplayer;
 using Sandbox.Game.Screens.Helpers;
 using Sandbox.Game.SessionComponents;
 using Sandbox.Game.World;
@@ -44,6 +46,29 @@ namespace Game.Tests
 
 			Assert.All(m_faction.Stations, s => Assert.Empty(s.StoreItems));
 			Assert.Equal(new long[] { 1, 2 }, MySession.Static.LocalHumanPlayer.VisitedStations);
+		}
+
+		[Fact]
+		public void AClientsRequestRunsForAnAdminAndKicksAnyoneElse()
+		{
+			MyMultiplayer.Static = new MyMultiplayer { IsServer = false };
+			try
+			{
+				MySession.Static.AdminUsers.Remove(Sync.MyId);
+				Press("Reset Economy Shops");
+				Press("Visit All Shops");
+				Assert.All(m_faction.Stations, s => Assert.Single(s.StoreItems));
+				Assert.Empty(MySession.Static.LocalHumanPlayer.VisitedStations);
+				Assert.Null(MySession.Static.Players.GetPlayer(Sync.MyId));
+
+				MySession.Static.AdminUsers.Add(Sync.MyId);
+				Press("Reset Economy Shops");
+				Assert.All(m_faction.Stations, s => Assert.Empty(s.StoreItems));
+			}
+			finally
+			{
+				MyMultiplayer.Static = null;
+			}
 		}
 
 		[Fact]

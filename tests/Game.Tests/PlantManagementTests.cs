@@ -63,6 +63,10 @@ namespace Game.Tests
 			Assert.Equal(m_crop, row.InventoryItem.GetDefinitionId());
 			Assert.Equal(4f, row.Amount);
 			Assert.Empty(MyGuiSandbox.Screens.OfType<MyGuiScreenMessageBox>());
+
+			viewModel.ScreenBase.CloseScreen();
+			m_inventory.AddItems(1, new MyObjectBuilder_SeedItem { SubtypeName = "WheatSeeds" });
+			Assert.Same(row, viewModel.InventoryItems.Single());
 		}
 
 		[Theory]

@@ -362,9 +362,11 @@ namespace Sandbox.Game.Contracts
             if (amount >= 0)
                 return;
 
-            // Ignore changes coming from an inventory whose entity is being closed.
+            // Ignore changes coming from the tracked entity's own inventory while it is being
+            // closed. A closing block of a tracked grid that stays is not ignored.
             bool entityInInventoryIsClosed =
                 inventory.Entity is MyEntity entityInInventory
+                && entityInInventory == m_trackedEntity
                 && (entityInInventory.MarkedForClose || entityInInventory.Closed);
 
             // When the owning entity is closing, OnTrackedEntityClose marks the transit instead,

@@ -67,6 +67,9 @@ namespace Sandbox.Game.Gui
         [Event, Reliable, Server]
         private static void VisitAllShopsInternal()
         {
+            if (!IsSenderAdmin())
+                return;
+
             foreach (var factionKvp in MySession.Static.Factions)
             {
                 if (factionKvp.Value.Stations.Count == 0)
@@ -101,6 +104,9 @@ namespace Sandbox.Game.Gui
         [Event, Reliable, Server]
         private static void ResetEconomyShopsRequest()
         {
+            if (!IsSenderAdmin())
+                return;
+
             ResetEconomyShopsInternal();
         }
 
@@ -137,6 +143,9 @@ namespace Sandbox.Game.Gui
         [Event, Reliable, Server]
         private static void UpdateEconomyRequest()
         {
+            if (!IsSenderAdmin())
+                return;
+
             UpdateEconomyInternal();
         }
 
@@ -173,7 +182,7 @@ namespace Sandbox.Game.Gui
             if (MyMultiplayer.Static == null || MyMultiplayer.Static.IsServer)
             {
                 // server proccesses whole command
-                if (MySession.Static.Factions == null)
+                if (MySession.Static.Factions == null || !IsSenderAdmin())
                     return;
 
                 long identity = MySession.Static.Players.TryGetIdentityId(MyEventContext.Current.Sender.Value);
@@ -184,6 +193,19 @@ namespace Sandbox.Game.Gui
 
                 MyMultiplayer.RaiseStaticEvent(s => DrawStationsClient, rawData, MyEventContext.Current.Sender);
             }
+        }
+
+        /// <summary>
+        /// Only an admin may run these debug requests on the server; any other sender is kicked.
+        /// </summary>
+        private static bool IsSenderAdmin()
+        {
+            ulong sender = MyEventContext.Current.Sender.Value;
+            if (MySession.Static.IsUserAdmin(sender))
+                return true;
+
+            MyMultiplayer.Static?.KickClient(sender);
+            return false;
         }
 
         private static List<MyStationDebugDrawStructure> GenerateDebugData(long identity)

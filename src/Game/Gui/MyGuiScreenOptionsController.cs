@@ -420,25 +420,24 @@ namespace Sandbox.Game.Gui
             var schemes = MyDefinitionManager.Static.GetControllerSchemesSelectable();
             m_controllerSchemeNames = new List<string>();
             // Keys are counted only for schemes that get added. sinIdx and defaultIdx record the
-            // key that scheme would take, so a hidden scheme can hold a key shared with the next
-            // added one.
+            // key of an added scheme, so a hidden scheme is never selected.
             long currentSchemedId = 0;
             long sinIdx = -1;
             long defaultIdx = -1;
 
             foreach (var scheme in schemes)
             {
-                if (currentScheme == scheme.Id.SubtypeName)
-                {
-	                sinIdx = currentSchemedId;
-                }
-                if (scheme.IsDefault)
-                {
-                    defaultIdx = currentSchemedId;
-                }
 				// if joystick schemes are available or this is not a joystick scheme
 				if (MyPlatformGameSettings.ENABLE_JOYSTICK_SCHEME || scheme.ControlScheme != VRage.Game.ObjectBuilders.Definitions.ControlScheme.Joystick)
 				{
+                    if (currentScheme == scheme.Id.SubtypeName)
+                    {
+                        sinIdx = currentSchemedId;
+                    }
+                    if (scheme.IsDefault)
+                    {
+                        defaultIdx = currentSchemedId;
+                    }
                     // The display name comes from a localization key built from the scheme's
                     // subtype name.
                     string displayName = MyTexts.GetString(MyStringId.GetOrCompute("GamepadScheme_" + scheme.Id.SubtypeName));

@@ -791,7 +791,7 @@ namespace Sandbox.Graphics.GUI
 		private void RefreshRadiationDependentControls()
 		{
 			if (m_radiationFeatureCheckbox.IsChecked)
-				m_solarRadiationDropdown.Enabled = true;
+				m_solarRadiationDropdown.Enabled = !IsScenarioOrWorkshopItem;
 			else
 			{
 				m_solarRadiationDropdown.Enabled = false;
@@ -808,7 +808,7 @@ namespace Sandbox.Graphics.GUI
 				if (m_airtightnessCheckbox.IsChecked)
 				{
 					m_radiationFeatureCheckbox.Enabled = true;
-					m_solarRadiationDropdown.Enabled = true;
+					m_solarRadiationDropdown.Enabled = m_radiationFeatureCheckbox.IsChecked;
 				}
 				else
 				{
@@ -901,11 +901,12 @@ namespace Sandbox.Graphics.GUI
 						cbBox.RemoveItemByIndex(i);
 					}
 				}
-				// If the saved size was removed, the first remaining entry is selected; this does
-				// not write to WorldSizeKm because the handler is attached only afterwards.
+				// If the saved size was removed, the first remaining entry is selected and written
+				// to WorldSizeKm here, because the handler is attached only afterwards.
 				if (cbBox.GetSelectedIndex() == -1)
 				{
 					cbBox.SelectItemByIndex(0);
+					m_settings.WorldSizeKm = GetWorldSize((MyWorldSizeEnum)cbBox.GetSelectedKey());
 				}
 			}
 

@@ -132,8 +132,17 @@ namespace Sandbox.Game.AI.Pathfinding
 			if (entity is MyCubeGrid grid)
 			{
 				// A closing grid is untracked through the same path as a manual stop, which also
-				// removes its handlers.
+				// removes its handlers. Its doors are untracked as when a door block is removed.
 				StopTrackingGrid(grid);
+				foreach (var door in new List<MyDoorBase>(m_trackedDoors))
+				{
+					if (door.CubeGrid == grid)
+					{
+						door.OpenChanged -= Door_OpenChanged;
+						door.EnabledChanged -= Door_EnabledChanged;
+						m_trackedDoors.Remove(door);
+					}
+				}
 			}
 		}
 

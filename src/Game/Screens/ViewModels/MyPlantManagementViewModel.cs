@@ -364,6 +364,7 @@ public class MyPlantManagementViewModel : MyViewModelBase
         m_farmPlotLogic.OnPlantResult -= OnPlantResult;
         m_farmPlotLogic.OnHarvestResult -= OnHarvestResult;
         MyInput.Static.OnJoystickLastUsedChanged -= OnJoystickLastUsedChanged;
+        UnsubscribeInventoryEvents();
         base.OnScreenClosed();
     }
 

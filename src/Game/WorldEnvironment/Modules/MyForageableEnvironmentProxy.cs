@@ -300,6 +300,7 @@ namespace Sandbox.Game.WorldEnvironment.Modules
 		{
 			if (Sync.IsServer)
 			{
+				m_entitiesSpawned = true;
 				Parallel.Start(CreateForageableEntities, FinishForageableEntities, new CreateForageableEntitiesData(m_items, m_sector));
 			}
 		}
@@ -321,13 +322,21 @@ namespace Sandbox.Game.WorldEnvironment.Modules
 
 		private void CreateForageableEntities(WorkData workData)
 		{
-			m_entitiesSpawned = true;
 			(workData as CreateForageableEntitiesData).CreateForageableEntities();   
 		}
 
 		private void FinishForageableEntities(WorkData workData)
 		{
 			var entities = (workData as CreateForageableEntitiesData).FinishEntitiesCreation();
+			// The sector left the spawning LOD while the batch was being created.
+			if (!m_entitiesSpawned)
+			{
+				foreach (var entity in entities.Values)
+				{
+					entity.Close();
+				}
+				return;
+			}
 			// When nothing is tracked yet, the new dictionary replaces the old one. Otherwise
 			// entries already tracked win over new ones with the same item id.
 			if (m_entities.Count == 0)

@@ -14,6 +14,11 @@ namespace Sandbox.Game.World
 			m_players[clientId] = player;
 		}
 
+		public void RemovePlayer(ulong clientId)
+		{
+			m_players.Remove(clientId);
+		}
+
 		public long TryGetIdentityId(ulong clientId)
 		{
 			return GetPlayer(clientId)?.Identity.IdentityId ?? 0;

@@ -53,6 +53,7 @@ namespace Sandbox.Game.World
 			Static.LocalHumanPlayer.Character = new MyCharacter();
 			Static.Players.AddPlayer(Sync.MyId, Static.LocalHumanPlayer);
 			Static.Players.AddIdentity(Static.LocalHumanPlayer.Identity);
+			Static.AdminUsers.Add(Sync.MyId);
 			MyEntities.UnloadData();
 		}
 
@@ -67,6 +68,16 @@ namespace Sandbox.Game.World
 		public bool CreativeMode { get; set; }
 
 		public MyPlayerCollection Players { get; } = new MyPlayerCollection();
+
+		/// <summary>
+		/// The clients with admin rights in this world; whoever starts a world is its admin.
+		/// </summary>
+		public HashSet<ulong> AdminUsers { get; } = new HashSet<ulong>();
+
+		public bool IsUserAdmin(ulong clientId)
+		{
+			return AdminUsers.Contains(clientId);
+		}
 
 		/// <summary>
 		/// How many item stacks each client has foraged by hand, and through its collector blocks.

@@ -1,3 +1,4 @@
+using System;
 using EmptyKeys.UserInterface.Input;
 using Sandbox.Game.EntityComponents.Interfaces;
 using Sandbox.Game.Localization;
@@ -50,8 +51,8 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
                 return;
             if(ExpediteEnabled)
             {
-                // Factor 0.75 gives (1 - 0.75) * 100 = 25 percent; the int cast truncates.
-                int cost_reduction = (int)((1f - MySession.Static.Settings.GridStorageExpediteFactor) * 100);
+                // Factor 0.75 gives (1 - 0.75) * 100 = 25 percent, rounded to a whole percent.
+                int cost_reduction = (int)Math.Round((1f - MySession.Static.Settings.GridStorageExpediteFactor) * 100);
                 long price = 0;
                 if (m_parent.CurrentOrders?.Count > 0)
                 {

@@ -450,6 +450,10 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
                 return;
             }
 
+            // Both answers wait for the reply, which resets the quote; OnRepairResult still
+            // reads it.
+            IsAcceptOfferEnabled = false;
+            IsRejectOfferEnabled = false;
             m_repairComponent.RequestRepair(m_activeQuoteData, OnRepairResult);
         }
 

@@ -78,10 +78,9 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
             set
             {
                 SetProperty(ref m_selectedGrid, value);
-                // Generate is only allowed with a grid selected and no quote on screen, so
-                // selecting another grid while a quote is shown does not let a second quote be
-                // requested.
-                IsGenerateEnabled = m_selectedGrid != null && !m_isQuoteReady;
+                // Generate is only allowed with a grid selected and no quote asked for or on
+                // screen, so selecting another grid then does not let a second quote be requested.
+                IsGenerateEnabled = m_selectedGrid != null && !m_isQuoteReady && m_quoteGrid == null;
                 // The tooltip reads IsGenerateEnabled, so it must be refreshed after that flag is
                 // set.
                 SetGenerateButtonTooltip();
@@ -301,6 +300,7 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
             if (quote == null || quote.Failed)
             {
                 ShowMessageBoxError(MyTexts.Get(MySpaceTexts.SalvageService_Error), MyTexts.Get(MySpaceTexts.SalvageService_Error_Owner));
+                m_quoteGrid = null;
                 IsGenerateEnabled = true;
                 return;
             }
