@@ -11,9 +11,9 @@ namespace Sandbox.Game.Entities
         /// </summary>
         public static bool IsSurfaceFlat(this MyPlanet planet, Vector3D surfacePoint, float slopeDotLimit, out Vector3D planeNormal)
         {
-            Vector3D gravity = Vector3D.Normalize(surfacePoint - planet.PositionComp.GetPosition());
-            Vector3D perp = Vector3D.CalculatePerpendicularVector(gravity);
-            Vector3D perp2 = Vector3D.Cross(perp, gravity);
+            Vector3D up = Vector3D.Normalize(surfacePoint - planet.PositionComp.GetPosition());
+            Vector3D perp = Vector3D.CalculatePerpendicularVector(up);
+            Vector3D perp2 = Vector3D.Cross(perp, up);
 
             Vector3D p0 = planet.GetClosestSurfacePointGlobal(surfacePoint + perp * SAMPLE_RADIUS);
             Vector3D p1 = planet.GetClosestSurfacePointGlobal(surfacePoint - perp * (SAMPLE_RADIUS * 0.5) + perp2 * (SAMPLE_RADIUS * 0.866f));
@@ -27,7 +27,7 @@ namespace Sandbox.Game.Entities
             }
 
             planeNormal.Normalize();
-            return Math.Abs(Vector3D.Dot(planeNormal, gravity)) >= slopeDotLimit;
+            return Math.Abs(Vector3D.Dot(planeNormal, up)) >= slopeDotLimit;
         }
     }
 }
