@@ -74,18 +74,18 @@ namespace Sandbox.Game.AI.Pathfinding
 			if (gravity.LengthSquared() < 0.0001)
 				return m_grid.WorldMatrix.Forward;
 
-			Vector3D gravityDir = -Vector3D.Normalize(gravity);
+			Vector3D upDir = -Vector3D.Normalize(gravity);
 			Vector3D gridForward = m_grid.WorldMatrix.Forward;
 
 			// Project forward onto the plane perpendicular to gravity
-			Vector3D projected = gridForward - Vector3D.Dot(gridForward, gravityDir) * gravityDir;
+			Vector3D projected = gridForward - Vector3D.Dot(gridForward, upDir) * upDir;
 			// When forward is nearly parallel to gravity the projection collapses to zero and
 			// would not normalize, so the right axis is projected instead.
 			if (projected.LengthSquared() < 0.0001)
 			{
 				// Forward is parallel to gravity, use right instead
 				Vector3D gridRight = m_grid.WorldMatrix.Right;
-				projected = gridRight - Vector3D.Dot(gridRight, gravityDir) * gravityDir;
+				projected = gridRight - Vector3D.Dot(gridRight, upDir) * upDir;
 			}
 
 			return Vector3D.Normalize(projected);
