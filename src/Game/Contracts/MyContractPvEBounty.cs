@@ -180,12 +180,12 @@ namespace Sandbox.Game.Contracts
 			{
 				return 0;
 			}
-			int num = 0;
+			int totalPcu = 0;
 			foreach (MySpawnGroupDefinition.SpawnGroupPrefab prefab in spawnGroupDefinition.Prefabs)
 			{
-				num += CalculatePrefabPcu(prefab.SubtypeId);
+				totalPcu += CalculatePrefabPcu(prefab.SubtypeId);
 			}
-			return num;
+			return totalPcu;
 		}
 
 		protected override Vector3? GetSpawnColor()
@@ -273,11 +273,11 @@ namespace Sandbox.Game.Contracts
 			{
 				return;
 			}
-			bool flag = false;
+			bool hasAiBlock = false;
 			ListReader<MyCubeBlock> fatBlocks = targetGrid.GetFatBlocks();
-			foreach (MyCubeBlock item in fatBlocks)
+			foreach (MyCubeBlock block in fatBlocks)
 			{
-				if (item is MyFunctionalBlock myFunctionalBlock && (item is IMyDefensiveCombatBlock || item is IMyOffensiveCombatBlock || item is IMyFlightMovementBlock || item is IMyPathRecorderBlock || item is IMyRemoteControl))
+				if (block is MyFunctionalBlock myFunctionalBlock && (block is IMyDefensiveCombatBlock || block is IMyOffensiveCombatBlock || block is IMyFlightMovementBlock || block is IMyPathRecorderBlock || block is IMyRemoteControl))
 				{
 					myFunctionalBlock.IsWorkingChanged += OnAiIsWorkingChanged;
 					myFunctionalBlock.OnClosing += OnAiIsClosing;
@@ -286,12 +286,12 @@ namespace Sandbox.Game.Contracts
 					{
 						m_workingAIBlocks.Add(myFunctionalBlock);
 					}
-					flag = true;
+					hasAiBlock = true;
 				}
 			}
 			// Grids without AI blocks are not watched here; CheckForPowerOnlyFallback covers them
 			// when no AI blocks exist at all.
-			if (flag)
+			if (hasAiBlock)
 			{
 				m_gridsWithAI.Add(targetGrid);
 				targetGrid.GridSystems.GridPowerStateChanged += OnGridPowerStateChanged;
@@ -330,15 +330,15 @@ namespace Sandbox.Game.Contracts
 
 		private void UnsubscribeFromAiBlocks()
 		{
-			foreach (MyCubeGrid item in m_gridsWithAI)
+			foreach (MyCubeGrid grid in m_gridsWithAI)
 			{
-				item.GridSystems.GridPowerStateChanged -= OnGridPowerStateChanged;
-				item.OnClosing -= OnGridIsClosing;
+				grid.GridSystems.GridPowerStateChanged -= OnGridPowerStateChanged;
+				grid.OnClosing -= OnGridIsClosing;
 			}
-			foreach (MyFunctionalBlock aIBlock in m_AIBlocks)
+			foreach (MyFunctionalBlock aiBlock in m_AIBlocks)
 			{
-				aIBlock.IsWorkingChanged -= OnAiIsWorkingChanged;
-				aIBlock.OnClosing -= OnAiIsClosing;
+				aiBlock.IsWorkingChanged -= OnAiIsWorkingChanged;
+				aiBlock.OnClosing -= OnAiIsClosing;
 			}
 			// The sets are cleared after both loops, since the loops need them to detach every
 			// handler.
@@ -347,13 +347,13 @@ namespace Sandbox.Game.Contracts
 			m_gridsWithAI.Clear();
 		}
 
-		private void OnGridIsClosing(MyEntity obj)
+		private void OnGridIsClosing(MyEntity entity)
 		{
-			if (obj is MyCubeGrid item)
+			if (entity is MyCubeGrid grid)
 			{
 				// CheckForDefeat runs after the removal, so the last grid closing makes the set
 				// empty and finishes the contract.
-				m_gridsWithAI.Remove(item);
+				m_gridsWithAI.Remove(grid);
 			}
 			CheckForDefeat();
 		}
@@ -388,9 +388,9 @@ namespace Sandbox.Game.Contracts
 				CheckForDefeat();
 			}
 		}
-        private void OnAiIsClosing(IMyEntity obj)
+        private void OnAiIsClosing(IMyEntity entity)
 		{
-			if (obj is MyFunctionalBlock myFunctionalBlock)
+			if (entity is MyFunctionalBlock myFunctionalBlock)
 			{
 				m_workingAIBlocks.Remove(myFunctionalBlock);
 				m_AIBlocks.Remove(myFunctionalBlock);
@@ -418,22 +418,22 @@ namespace Sandbox.Game.Contracts
 				OnTargetKilled();
 				return;
 			}
-			bool flag = false;
-			foreach (MyCubeGrid item in m_gridsWithAI)
+			bool anyPowered = false;
+			foreach (MyCubeGrid grid in m_gridsWithAI)
 			{
-				if (item.Closed || item.MarkedForClose)
+				if (grid.Closed || grid.MarkedForClose)
 				{
 					continue;
 				}
 				// A grid with no distributor or no state gives null and is treated as unpowered.
-				MyResourceStateEnum? myResourceStateEnum = item.GridSystems.ResourceDistributor?.ResourceStateByType(MyResourceDistributorComponent.ElectricityId);
+				MyResourceStateEnum? myResourceStateEnum = grid.GridSystems.ResourceDistributor?.ResourceStateByType(MyResourceDistributorComponent.ElectricityId);
 				if (myResourceStateEnum.HasValue && myResourceStateEnum.Value != MyResourceStateEnum.NoPower)
 				{
-					flag = true;
+					anyPowered = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!anyPowered)
 			{
 				OnTargetKilled();
 			}
@@ -534,10 +534,10 @@ namespace Sandbox.Game.Contracts
 			if (!m_targetPositionValidated)
 			{
 				TargetPosition = MyGravityProviderSystem.FindPositionOutsideNaturalGravity(TargetPosition, 500.0);
-				IMyFactionStation stationByStationId = MySession.Static.Factions.GetStationByStationId(StartStation);
-				if (stationByStationId != null)
+				IMyFactionStation startStation = MySession.Static.Factions.GetStationByStationId(StartStation);
+				if (startStation != null)
 				{
-					TargetDistance = Vector3D.Distance(stationByStationId.Position, TargetPosition);
+					TargetDistance = Vector3D.Distance(startStation.Position, TargetPosition);
 				}
 				m_targetPositionValidated = true;
 			}
@@ -582,7 +582,7 @@ namespace Sandbox.Game.Contracts
 				spawningOptions |= SpawningOptions.IgnoreSafetyCheck;
 				foreach (MySpawnGroupDefinition.SpawnGroupPrefab prefab in spawnGroupDefinition.Prefabs)
 				{
-					Vector3D position2 = position + prefab.Position;
+					Vector3D prefabPosition = position + prefab.Position;
 					// Each prefab gets its own result list, captured by its own callback.
 					List<MyCubeGrid> prefabResultList = new List<MyCubeGrid>();
 					Stack<Action> stack = new Stack<Action>();
@@ -590,7 +590,7 @@ namespace Sandbox.Game.Contracts
 					{
 						OnSinglePrefabSpawned(prefabResultList);
 					});
-					MyPrefabManager.Static.SpawnPrefab(prefabResultList, prefab.SubtypeId, position2, quaternion.Forward, quaternion.Up, prefab.Speed * quaternion.Forward, default(Vector3), prefab.BeaconText, null, spawningOptions, GetSpawnOwner(), false, stack);
+					MyPrefabManager.Static.SpawnPrefab(prefabResultList, prefab.SubtypeId, prefabPosition, quaternion.Forward, quaternion.Up, prefab.Speed * quaternion.Forward, default(Vector3), prefab.BeaconText, null, spawningOptions, GetSpawnOwner(), false, stack);
 				}
 			}
 		}
