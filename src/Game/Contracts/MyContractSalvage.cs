@@ -171,8 +171,8 @@ namespace Sandbox.Game.Contracts
                 return;
 
             m_gps.EntityId = m_cargoGridEntityId;
-            foreach (long num in Owners)
-                MySession.Static.Gpss.SendModifyGpsRequest(num, m_gps);
+            foreach (long owner in Owners)
+                MySession.Static.Gpss.SendModifyGpsRequest(owner, m_gps);
         }
 
         public override void Update(MyTimeSpan currentTime)
@@ -252,8 +252,8 @@ namespace Sandbox.Game.Contracts
                 CreateGpsForOwners(false);
             }
             m_gps.EntityId = m_cargoGridEntityId;
-            foreach (long num in Owners)
-                MySession.Static.Gpss.SendModifyGpsRequest(num, m_gps);
+            foreach (long owner in Owners)
+                MySession.Static.Gpss.SendModifyGpsRequest(owner, m_gps);
         }
 
         protected override void Despawn()
