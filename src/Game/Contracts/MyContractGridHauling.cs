@@ -518,21 +518,21 @@ public class MyContractGridHauling : MyContractWithSpawnableGrid, IMyContractGri
 
         // Check failure conditions (from definition)
 
-        // 2. Min Integrity
+        // Min Integrity
         if (m_minIntegrityThreshold > 0 && IsGridBelowMinIntegrity(grid, m_minIntegrityThreshold))
         {
             Fail(despawn: false, noMessage: false);
             return;
         }
 
-        // 3. All container/storage blocks destroyed
+        // All container/storage blocks destroyed
         if (AreAllContainerBlocksNonFunctional(grid))
         {
             Fail(despawn: false, noMessage: false);
             return;
         }
 
-        // 4. Inventory changed (theft)
+        // Inventory changed (theft)
         if (m_theftReputationMultiplier > 0 && HasInventoryChanged(grid))
         {
             FailWithTheftPenalty();
