@@ -22,9 +22,9 @@ namespace Sandbox.Definitions
         /// untyped and typed activator interfaces, so callers that hold only an IActivator and
         /// callers that know the type get the same result.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyDefensiveCombatBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyDefensiveCombatBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -55,12 +55,12 @@ namespace Sandbox.Definitions
     public partial class MyDestructionDefinition : MyDefinitionBase
     {
         /// <summary>
-        /// Factory for MyDestructionDefinition. It has no fields and keeps no state, so one Actor
+        /// Factory for MyDestructionDefinition. It has no fields and keeps no state, so one activator
         /// can serve any number of calls.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyDestructionDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyDestructionDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -91,9 +91,9 @@ namespace Sandbox.Definitions
         /// Factory for MyDoorDefinition, a functional block definition. Both methods return a
         /// fresh, unfilled instance.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyDoorDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyDoorDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -122,9 +122,9 @@ namespace Sandbox.Definitions
         /// Factory for MyDropContainerDefinition. It only constructs the object; nothing here reads
         /// the object builder.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyDropContainerDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyDropContainerDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -151,9 +151,9 @@ namespace Sandbox.Definitions
         /// MyVoxelMaterialDefinition, or data loaded through
         /// MyObjectBuilder_Dx11VoxelMaterialDefinition would end up in the base type.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyDx11VoxelMaterialDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyDx11VoxelMaterialDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -178,9 +178,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyEdgesDefinition. A new object on every call.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEdgesDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEdgesDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -206,9 +206,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyEmoteDefinition. Both interface methods must stay in step with each other.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEmoteDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEmoteDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -234,9 +234,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyEmotionControllerBlockDefinition, a functional block definition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEmotionControllerBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEmotionControllerBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -260,12 +260,12 @@ namespace Sandbox.Definitions
     {
         /// <summary>
         /// Factory for MyEngineerToolBaseDefinition. The class is itself a base for
-        /// MyHandDrillDefinition, so this Actor must keep building the base type. Each subclass has
-        /// its own Actor for its own type.
+        /// MyHandDrillDefinition, so this activator must keep building the base type. Each subclass has
+        /// its own activator for its own type.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEngineerToolBaseDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEngineerToolBaseDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -290,9 +290,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyEntityStatDefinition. Stateless, and returns a new instance each time.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEntityStatDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEntityStatDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -317,11 +317,11 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyEnvironmentDefinition. The type attribute also names
         /// MyEnvironmentDefinition.Postprocessor, which is declared in another part of this partial
-        /// class. The Actor only creates the blank object and takes no part in that postprocessing.
+        /// class. The activator only creates the blank object and takes no part in that postprocessing.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEnvironmentDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEnvironmentDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -352,9 +352,9 @@ namespace Sandbox.Definitions
         /// single-item type. MyEnvironmentItemsDefinition below is a separate type with its own
         /// builder.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEnvironmentItemDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEnvironmentItemDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -381,9 +381,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyEnvironmentItemsDefinition. Both paths return a new instance.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEnvironmentItemsDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEnvironmentItemsDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -408,9 +408,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyEventControllerBlockDefinition, a functional block definition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyEventControllerBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyEventControllerBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -436,9 +436,9 @@ namespace Sandbox.Definitions
         /// Factory for MyExhaustBlockDefinition. This is the block. The effect data is held by
         /// MyExhaustEffectDefinition, which has its own builder type.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyExhaustBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyExhaustBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -465,9 +465,9 @@ namespace Sandbox.Definitions
         /// Factory for MyExhaustEffectDefinition. It derives directly from MyDefinitionBase, not
         /// from a block definition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyExhaustEffectDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyExhaustEffectDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -494,9 +494,9 @@ namespace Sandbox.Definitions
         /// data from MyObjectBuilder_ExtendedPistonBaseDefinition is not loaded into
         /// MyPistonBaseDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyExtendedPistonBaseDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyExtendedPistonBaseDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -522,9 +522,9 @@ namespace Sandbox.Definitions
         /// Factory for MyFactionDefinition. The faction name and faction type definitions each have
         /// their own builder and factory.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFactionDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFactionDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -549,9 +549,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyFactionNameDefinition. A new instance per call.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFactionNameDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFactionNameDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -576,9 +576,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyFactionTypeDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFactionTypeDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFactionTypeDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -603,9 +603,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyFlareDefinition. Stateless.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFlareDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFlareDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -630,9 +630,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyFlightMovementBlockDefinition, a functional block definition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFlightMovementBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFlightMovementBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -656,12 +656,12 @@ namespace Sandbox.Definitions
     {
         /// <summary>
         /// Factory for MyFracturedBlockDefinition. The definition class is internal, so the typed
-        /// interface can only be named inside this assembly. Outside code reaches this Actor only
+        /// interface can only be named inside this assembly. Outside code reaches this activator only
         /// through the untyped IActivator path.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFracturedBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFracturedBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -686,12 +686,12 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyFueledPowerProducerDefinition. This type is the base of
         /// MyGasFueledPowerProducerDefinition, which in turn is the base of
-        /// MyHydrogenEngineDefinition. Each level has its own Actor, so each builder type produces
+        /// MyHydrogenEngineDefinition. Each level has its own activator, so each builder type produces
         /// its own class.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFueledPowerProducerDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFueledPowerProducerDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -715,11 +715,11 @@ namespace Sandbox.Definitions
     {
         /// <summary>
         /// Factory for MyFunctionalBlockDefinition. Many block definitions in this file derive from
-        /// it, but this Actor builds only the base class itself.
+        /// it, but this activator builds only the base class itself.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyFunctionalBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyFunctionalBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -745,9 +745,9 @@ namespace Sandbox.Definitions
         /// Factory for MyGasFueledPowerProducerDefinition, the middle level of the power producer
         /// chain.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGasFueledPowerProducerDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGasFueledPowerProducerDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -772,9 +772,9 @@ namespace Sandbox.Definitions
         /// Factory for MyGasProperties. Although its name does not end in Definition, it is a
         /// definition type loaded from MyObjectBuilder_GasProperties.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGasProperties>
+        private class DefinitionActivator : IActivator, IActivator<MyGasProperties>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -800,9 +800,9 @@ namespace Sandbox.Definitions
         /// Factory for MyGasTankDefinition. It derives from MyProductionBlockDefinition, not
         /// directly from MyFunctionalBlockDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGasTankDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGasTankDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -827,9 +827,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyGhostCharacterDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGhostCharacterDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGhostCharacterDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -854,9 +854,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyGlobalEventDefinition. A new instance per call.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGlobalEventDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGlobalEventDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -881,9 +881,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyGpsCollectionDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGpsCollectionDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGpsCollectionDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -910,11 +910,11 @@ namespace Sandbox.Definitions
     {
         /// <summary>
         /// Factory for the gravity generator base definition. The box and sphere generator
-        /// definitions derive from it, and each has its own Actor.
+        /// definitions derive from it, and each has its own activator.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGravityGeneratorBaseDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGravityGeneratorBaseDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -943,9 +943,9 @@ namespace Sandbox.Definitions
         /// Factory for MyGravityGeneratorDefinition. It must build this subclass, not the base
         /// class.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGravityGeneratorDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGravityGeneratorDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -974,9 +974,9 @@ namespace Sandbox.Definitions
         /// Factory for MyGravityGeneratorSphereDefinition, the sibling of the generator definition
         /// above.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGravityGeneratorSphereDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGravityGeneratorSphereDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1002,9 +1002,9 @@ namespace Sandbox.Definitions
         /// Factory for MyGridCreateToolDefinition. It derives from MyDefinitionBase, not from a
         /// hand item definition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGridCreateToolDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGridCreateToolDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1029,9 +1029,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyGyroDefinition, a functional block definition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyGyroDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyGyroDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1057,9 +1057,9 @@ namespace Sandbox.Definitions
         /// Factory for MyHandDrillDefinition. It sits at the bottom of the chain that runs through
         /// MyEngineerToolBaseDefinition and MyHandItemDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyHandDrillDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyHandDrillDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1084,9 +1084,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyHandItemDefinition, the root of the hand tool chain in this file.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyHandItemDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyHandItemDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1111,9 +1111,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyHeatVentBlockDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyHeatVentBlockDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyHeatVentBlockDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1138,9 +1138,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyHumanoidBotDefinition. It derives from MyAgentDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyHumanoidBotDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyHumanoidBotDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1166,9 +1166,9 @@ namespace Sandbox.Definitions
         /// Factory for MyHydrogenEngineDefinition, the most derived type of the power producer
         /// chain.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyHydrogenEngineDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyHydrogenEngineDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1194,9 +1194,9 @@ namespace Sandbox.Definitions
         /// Factory for MyJukeboxDefinition. It derives from MySoundBlockDefinition, so it must
         /// return this subclass for jukebox data to keep its extra type.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyJukeboxDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyJukeboxDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1221,9 +1221,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyJumpDriveDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyJumpDriveDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyJumpDriveDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1248,9 +1248,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyKitchenDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyKitchenDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyKitchenDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1275,9 +1275,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyLandingGearDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyLandingGearDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyLandingGearDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1302,9 +1302,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyLargeTurretBaseDefinition. It derives from MyWeaponBlockDefinition.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyLargeTurretBaseDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyLargeTurretBaseDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
@@ -1329,9 +1329,9 @@ namespace Sandbox.Definitions
         /// <summary>
         /// Factory for MyLaserAntennaDefinition. Both methods return a new, unfilled instance.
         /// </summary>
-        private class Actor : IActivator, IActivator<MyLaserAntennaDefinition>
+        private class DefinitionActivator : IActivator, IActivator<MyLaserAntennaDefinition>
         {
-            public Actor()
+            public DefinitionActivator()
             {
             }
 
