@@ -762,8 +762,7 @@ namespace Sandbox.Game.Screens.ViewModels
 				VRage.MyTexts.GetString(MySpaceTexts.StoreBlockView_OfferItem) :
 				VRage.MyTexts.GetString(MySpaceTexts.StoreBlockView_OrderItem);
 			string storeName = string.IsNullOrWhiteSpace(item.StationName) ? item.StoreName : item.StationName;
-			string desc = string.Format(format, action, storeName, item.Name, item.PricePerUnitFormatted);
-			return desc;
+			return string.Format(format, action, storeName, item.Name, item.PricePerUnitFormatted);
 		}
 
 		private void OnSearch(object obj)

@@ -499,9 +499,7 @@ public class MyPlantManagementViewModel : MyViewModelBase
         // maximum. Every other case shows the real maximum.
         if (MySession.Static.CreativeMode)
         {
-            MyInventory inventory = m_inventory;
-            MyInventory characterInventory = inventory;
-            if (inventory != null && characterInventory.IsCharacterOwner)
+            if (m_inventory != null && m_inventory.IsCharacterOwner)
             {
                 // Volume is multiplied by 1000 for display. For example, 0.125 becomes 125.00 with
                 // two decimals.
