@@ -38,9 +38,9 @@ namespace Sandbox.Game.Screens.Helpers
             if (Definition == null)
                 return null;
 
-            var obj = (MyObjectBuilder_ToolbarItemSeed)MyToolbarItemFactory.CreateObjectBuilder(this);
-            obj.DefinitionId = Definition.Id;
-            return obj;
+            var builder = (MyObjectBuilder_ToolbarItemSeed)MyToolbarItemFactory.CreateObjectBuilder(this);
+            builder.DefinitionId = Definition.Id;
+            return builder;
         }
 
         public override bool AllowedInToolbarType(MyToolbarType type)
