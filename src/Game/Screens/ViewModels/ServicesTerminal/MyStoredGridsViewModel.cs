@@ -238,17 +238,17 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
                 anyResultKnown = true;
                 if (limitResult == MySession.LimitResult.BlockTypeLimit)
                 {
-                    StringBuilder size = new StringBuilder();
+                    StringBuilder blockTypeNames = new StringBuilder();
                     // Each block-type name goes on its own line, after a leading line break, below
                     // the message body.
                     if (list != null)
-                        foreach (string item2 in list)
+                        foreach (string blockTypeName in list)
                         {
-                            size.AppendLine();
-                            size.Append(item2);
+                            blockTypeNames.AppendLine();
+                            blockTypeNames.Append(blockTypeName);
                         }
 
-                    StringBuilder message = new StringBuilder(string.Format(MyTexts.GetString(MySpaceTexts.ServicesTerminal_DialogBlockLimitsReached_Body), size));
+                    StringBuilder message = new StringBuilder(string.Format(MyTexts.GetString(MySpaceTexts.ServicesTerminal_DialogBlockLimitsReached_Body), blockTypeNames));
                     ShowMessageBoxError(MyTexts.Get(MySpaceTexts.ServicesTerminal_DialogBlockLimitsReached_Header), message);
                 }
                 else if (limitResult == MySession.LimitResult.MaxBlocksPerPlayer)
