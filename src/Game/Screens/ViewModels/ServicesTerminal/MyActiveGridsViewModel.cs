@@ -65,10 +65,10 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
             // only.
             if (gridInfo.OwnerId != 0)
             {
-                var ownerName = MySession.Static.Players.TryGetIdentity(gridInfo.OwnerId);
-                if (ownerName != null)
+                var ownerIdentity = MySession.Static.Players.TryGetIdentity(gridInfo.OwnerId);
+                if (ownerIdentity != null)
                 {
-                    itemModel.Owner = ownerName.DisplayPlatformName;
+                    itemModel.Owner = ownerIdentity.DisplayPlatformName;
                 }
             }
 
