@@ -426,7 +426,7 @@ namespace Sandbox.Game.Screens.ViewModels.ServicesTerminal
                 TotalBlocks = quote.TotalBlocks,
                 DamagedBlocks = quote.DamagedBlocks,
                 ReputationBonus = string.Format("{0:F0}%", quote.ReputationBonus * 100.0f),
-                TotalCost = MyBankingSystem.GetFormatedValue((long)quote.TotalCost, false)
+                TotalCost = MyBankingSystem.GetFormatedValue(quote.TotalCost, false)
             };
 
             var tooltipText = VRage.MyTexts.GetString(MySpaceTexts.RepairService_AcceptOffer_Tooltip);
