@@ -6,11 +6,11 @@ namespace VRage.Utils
 {
 	public static class MyValueFormatter
 	{
-		public static string GetFormatedFloat(float num, int decimalDigits, string groupSeparator)
+		public static string GetFormatedFloat(float value, int decimalDigits, string groupSeparator)
 		{
 			NumberFormatInfo format = (NumberFormatInfo)CultureInfo.InvariantCulture.NumberFormat.Clone();
 			format.NumberGroupSeparator = groupSeparator;
-			return num.ToString("N" + decimalDigits, format);
+			return value.ToString("N" + decimalDigits, format);
 		}
 
 		/// <summary>

@@ -6,11 +6,11 @@ namespace Sandbox.Game.Replication
 {
 	public class MyReplicableFactory
 	{
-		public Type FindTypeFor(object obj)
+		public Type FindTypeFor(object instance)
 		{
 			return typeof(MyReplicableFactory).Assembly.GetTypes().FirstOrDefault(t => !t.IsAbstract
 				&& t.BaseType != null && t.BaseType.IsGenericType && t.BaseType.GetGenericTypeDefinition() == typeof(MyEntityReplicableBaseEvent<>)
-				&& t.BaseType.GetGenericArguments()[0] == obj.GetType());
+				&& t.BaseType.GetGenericArguments()[0] == instance.GetType());
 		}
 	}
 }
