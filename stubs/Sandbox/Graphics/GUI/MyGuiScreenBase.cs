@@ -128,7 +128,7 @@ namespace Sandbox.Graphics.GUI
 		/// </summary>
 		protected MyGuiControlLabel AddCaption(string text, Vector4? captionTextColor = null, Vector2? captionOffset = null, float scale = 0.8f)
 		{
-			var caption = new MyGuiControlLabel(new Vector2(0f, -(m_size?.Y ?? 0f) / 2f + 0.05f) + (captionOffset ?? Vector2.Zero), null, text, captionTextColor, scale, originAlign: VRage.Utils.MyGuiDrawAlignEnum.HORISONTAL_CENTER_AND_VERTICAL_CENTER);
+			var caption = new MyGuiControlLabel(new Vector2(0f, -(m_size?.Y ?? 0f) / 2f + MyGuiConstants.SCREEN_CAPTION_DELTA_Y) + (captionOffset ?? Vector2.Zero), null, text, captionTextColor, scale, originAlign: VRage.Utils.MyGuiDrawAlignEnum.HORISONTAL_CENTER_AND_VERTICAL_CENTER);
 			Controls.Add(caption);
 			return caption;
 		}
