@@ -197,9 +197,6 @@ namespace VRageMath
 			};
 		}
 
-		/// <summary>
-		/// Applies <paramref name="a"/> first, then <paramref name="b"/>.
-		/// </summary>
 		public static bool operator ==(Matrix a, Matrix b) => (MatrixD)a == (MatrixD)b;
 		public static bool operator !=(Matrix a, Matrix b) => !(a == b);
 

@@ -1,5 +1,3 @@
-// Stand-in for the game's text ids: each id is its own name.
-// Stand-in for the game's text ids: each the id of its own name.
 // Stand-in for the game's text ids: each id is its own name (no text table ships).
 using VRage.Utils;
 
