@@ -29,7 +29,7 @@ namespace Sandbox
 				// The startup preload list splits the files: session data gets everything not
 				// named in it, preload data gets only the files named in it.
 				List<string> sessionSBCs = GetAllSBCsExcludingSBCB5(preloadSet, true);
-				List<string> allOtherSBCs = GetAllSBCsExcludingSBCB5(preloadSet, false);
+				List<string> preloadSBCs = GetAllSBCsExcludingSBCB5(preloadSet, false);
 
 				// A missing output folder is not created; the call just returns -1.
 				if (Directory.Exists(output))
@@ -39,7 +39,7 @@ namespace Sandbox
 
 					try
 					{
-						CompactDataFile(preloadDataPath, allOtherSBCs);
+						CompactDataFile(preloadDataPath, preloadSBCs);
 						CompactDataFile(sessionDataPath, sessionSBCs);
 					}
 					catch (Exception e)
@@ -119,11 +119,11 @@ namespace Sandbox
 
 			IEnumerable<string> sbcbFiles = MyFileSystem.GetFiles(MyModContext.BaseGame.ModPathData, "*.sbcb5", MySearchOption.AllDirectories);
 
-			string searchPattern = Path.Combine(MyModContext.BaseGame.ModPathData, "../DataPlatform");
-			if(MyFileSystem.DirectoryExists(searchPattern))
+			string dataPlatformPath = Path.Combine(MyModContext.BaseGame.ModPathData, "../DataPlatform");
+			if(MyFileSystem.DirectoryExists(dataPlatformPath))
 			{
-				sbcFiles = sbcFiles.Concat(MyFileSystem.GetFiles(searchPattern, "*.sbc", MySearchOption.AllDirectories)).ToList();
-				sbcbFiles = sbcbFiles.Concat(MyFileSystem.GetFiles(searchPattern, "*.sbcb5", MySearchOption.AllDirectories));
+				sbcFiles = sbcFiles.Concat(MyFileSystem.GetFiles(dataPlatformPath, "*.sbc", MySearchOption.AllDirectories)).ToList();
+				sbcbFiles = sbcbFiles.Concat(MyFileSystem.GetFiles(dataPlatformPath, "*.sbcb5", MySearchOption.AllDirectories));
 			}
 
 			//gets the path to the sbcb5 files and convert it back to sbc
@@ -153,10 +153,10 @@ namespace Sandbox
 		/// <summary>
 		/// Merges all the elements of the 2nd file with the output file
 		/// </summary>
-		public static void CombineSBCs(string outputPath, string path2)
+		public static void CombineSBCs(string outputPath, string sourcePath)
 		{
 			XDocument destination = XDocument.Load(outputPath);
-			XDocument source = XDocument.Load(path2);
+			XDocument source = XDocument.Load(sourcePath);
 
 			XElement destinationRoot = destination.Root;
 
@@ -176,9 +176,9 @@ namespace Sandbox
 				// existing element with that name, otherwise the whole element is copied in.
 				if (elementDest != null)
 				{
-					foreach (XElement element1 in element.Elements())
+					foreach (XElement child in element.Elements())
 					{
-						elementDest.Add(new XElement(element1));
+						elementDest.Add(new XElement(child));
 					}
 				}
 				else
