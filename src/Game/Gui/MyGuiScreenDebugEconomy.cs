@@ -51,9 +51,9 @@ namespace Sandbox.Game.Gui
                     if (factionKvp.Value.Stations.Count == 0)
                         continue;
 
-                    foreach (var stationKvp in factionKvp.Value.Stations)
+                    foreach (var station in factionKvp.Value.Stations)
                     {
-                        MySession.Static.LocalHumanPlayer.AddVisitedStation(stationKvp.Id);
+                        MySession.Static.LocalHumanPlayer.AddVisitedStation(station.Id);
                     }
                 }
             }
@@ -75,13 +75,13 @@ namespace Sandbox.Game.Gui
                 if (factionKvp.Value.Stations.Count == 0)
                     continue;
 
-                foreach (var stationKvp in factionKvp.Value.Stations)
+                foreach (var station in factionKvp.Value.Stations)
                 {
                     var sender = MyEventContext.Current.Sender;
                     var sendingPlayer = MySession.Static.Players.GetPlayer(sender.Value);
                     if (sendingPlayer != null)
                     {
-                        sendingPlayer.AddVisitedStation(stationKvp.Id);
+                        sendingPlayer.AddVisitedStation(station.Id);
                     }
                 }
             }
@@ -219,14 +219,14 @@ namespace Sandbox.Game.Gui
                 MyLog.Default.WriteLine($"Economy Faction {(factionId < 10 ? " " + factionId.ToString() : factionId.ToString())} - {faction.Tag} {faction.FactionType}/{faction.FactionTypeString}");
                 Random rnd = new Random(faction.FactionTypeString.GetHashCode());
                 Color col = new Color(rnd.Next(255), rnd.Next(255), rnd.Next(255));
-                foreach (var stationKvp in factionKvp.Value.Stations)
+                foreach (var station in factionKvp.Value.Stations)
                 {
-                    MyLog.Default.WriteLine(string.Format($"Economy Station {stationKvp.Name} {stationKvp.PrefabName} : {stationKvp.Position}"));
+                    MyLog.Default.WriteLine(string.Format($"Economy Station {station.Name} {station.PrefabName} : {station.Position}"));
                     MyStationDebugDrawStructure drawLine = new MyStationDebugDrawStructure();
                     drawLine.Start = Vector3D.Zero;
-                    drawLine.End = stationKvp.Position;
+                    drawLine.End = station.Position;
 
-                    switch (stationKvp.Type)
+                    switch (station.Type)
                     {
                         case MyStationTypeEnum.GasStation:
                             drawLine.TypeId = 0;
@@ -235,7 +235,7 @@ namespace Sandbox.Game.Gui
                             {
                                 drawLine.TypeId = 1;
 
-                                MyPlanet planet = MyGamePruningStructure.GetClosestPlanet(stationKvp.Position);
+                                MyPlanet planet = MyGamePruningStructure.GetClosestPlanet(station.Position);
                                 if (planet != null)
                                     drawLine.Start = planet.PositionComp.GetPosition();
                             }
@@ -245,14 +245,14 @@ namespace Sandbox.Game.Gui
                             {
                                 drawLine.TypeId = 2;
 
-                                MyPlanet planet = MyGamePruningStructure.GetClosestPlanet(stationKvp.Position);
+                                MyPlanet planet = MyGamePruningStructure.GetClosestPlanet(station.Position);
                                 if (planet != null)
                                     drawLine.Start = planet.PositionComp.GetPosition();
                             }
 
                             break;
                         case MyStationTypeEnum.Mining:
-                            if (stationKvp.IsDeepSpaceStation)
+                            if (station.IsDeepSpaceStation)
                                 drawLine.TypeId = 3;
                             else
                                 drawLine.TypeId = 4;
@@ -262,9 +262,9 @@ namespace Sandbox.Game.Gui
                     }
                     debugDraws.Add(drawLine);
                     MyGps gps = new MyGps();
-                    gps.Name = faction.FactionTypeString + "-" + faction.Tag + "." + stationKvp.Name;
-                    gps.Description = stationKvp.PrefabName;
-                    gps.Coords = stationKvp.Position;
+                    gps.Name = faction.FactionTypeString + "-" + faction.Tag + "." + station.Name;
+                    gps.Description = station.PrefabName;
+                    gps.Coords = station.Position;
                     gps.ShowOnHud = true;
                     gps.AlwaysVisible = true;
                     gps.GPSColor = col;
