@@ -112,9 +112,8 @@ namespace Sandbox.Game.Gui
 
         private static void ResetEconomyShopsInternal()
         {
-            foreach (var factionValue in MySession.Static.Factions.Values)
+            foreach (var faction in MySession.Static.Factions.Values)
             {
-                var faction = factionValue;
                 foreach (var station in faction.Stations)
                 {
                     var factionStation = station as MyFactionStation;
