@@ -419,10 +419,10 @@ namespace Sandbox.Game.Gui
             string currentScheme = MySandboxGame.Config.GamepadSchemeName;
             var schemes = MyDefinitionManager.Static.GetControllerSchemesSelectable();
             m_controllerSchemeNames = new List<string>();
-            // Keys are counted only for schemes that get added. sinIdx and defaultIdx record the
+            // Keys are counted only for schemes that get added. savedIdx and defaultIdx record the
             // key of an added scheme, so a hidden scheme is never selected.
             long currentSchemedId = 0;
-            long sinIdx = -1;
+            long savedIdx = -1;
             long defaultIdx = -1;
 
             foreach (var scheme in schemes)
@@ -432,7 +432,7 @@ namespace Sandbox.Game.Gui
 				{
                     if (currentScheme == scheme.Id.SubtypeName)
                     {
-                        sinIdx = currentSchemedId;
+                        savedIdx = currentSchemedId;
                     }
                     if (scheme.IsDefault)
                     {
@@ -453,9 +453,9 @@ namespace Sandbox.Game.Gui
 
             // The selection order is the saved scheme, then the default scheme, then the first
             // item.
-            if (sinIdx != -1)
+            if (savedIdx != -1)
             {
-                m_controllerScheme.SelectItemByKey(sinIdx);
+                m_controllerScheme.SelectItemByKey(savedIdx);
             }
             else if (defaultIdx != -1)
             {
