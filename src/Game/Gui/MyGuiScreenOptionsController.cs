@@ -229,7 +229,7 @@ namespace Sandbox.Game.Gui
                         MyDefinitionManager.Static.GetControllerScheme(schemeName)));
                 }
                 else if (FocusedControl != null && m_controlTypeList.GetSelectedKey() != MyCommonTexts.ControlTypeGeneral.Id &&
-                    FocusedControl as MyGuiControlButton is MyGuiControlButton button && button.UserData is ControlButtonData data)
+                    FocusedControl is MyGuiControlButton button && button.UserData is ControlButtonData data)
                 {
                     OnSecondaryControlClick(button);
                 }
